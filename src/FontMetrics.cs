@@ -1,0 +1,98 @@
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Drawing.Text;
+using System.Drawing.Imaging;
+
+public class FontMetrics
+{	public float BaseLine;  // always Ascent
+	/// <summary>
+	/// Measured in font design units, the same units as EmHeight.
+	/// </summary>
+	public float CapHeight; // height of the path bounds of an "H"
+	public float EmHeight;
+	public float Ascent;
+	public float Descent;
+
+	public static FontMetrics GetFontMetrics (Font font)
+	{	FontStyle fst = font.Style;
+		FontMetrics met = new FontMetrics();
+		FontFamily fam = font.FontFamily;
+		met.EmHeight = fam.GetEmHeight (fst);
+		met.Ascent = fam.GetCellAscent (fst);
+		// The baseline sits one ascent below the top of the cell.
+		met.BaseLine = met.Ascent;
+		met.Descent = fam.GetCellDescent (fst);
+		met.CapHeight = GetCapHeight (font);
+	return met;
+	} // end GetFontMetrics
+
+	private static float GetCapHeight (Font font)
+	{
+		FontStyle fst = font.Style;
+		FontFamily fam = font.FontFamily;
+		float EmHeight = fam.GetEmHeight (fst);
+		// The path is built 100 times larger and scaled back down. For example, em 2048 gives a
+		// size of 204800; an H height of 143360 then becomes 1433.6.
+		float bigFactor = 100;
+		float bigEmSize = EmHeight * bigFactor;
+		PointF origin = new PointF (0.0f, 0.0f);
+		GraphicsPath path = new GraphicsPath();
+		path.AddString ("H", fam, (int)fst, bigEmSize, origin,
+							StringFormat.GenericTypographic);
+		RectangleF bounds = path.GetBounds();
+		float bigCapHeight = bounds.Height;
+		float invFactor = 1.0f / bigFactor;
+		float CapHeight = bigCapHeight * invFactor;
+		return CapHeight;
+	} // end GetCapHeight
+
+	public static float GetStringWidth (string text, Font font)
+	{
+		// Measure on a high-resolution bitmap to get more accurate metrics.
+ 		CharacterRange[] ranges = new CharacterRange[] { new CharacterRange(0, text.Length) };
+
+        Bitmap bitmap = new Bitmap(1, 1);
+        // 2400 dpi gives 2400/72 = 33.333 pixels per point, which is the pixelScale used below.
+        bitmap.SetResolution(2400, 2400);
+        Graphics graphics = System.Drawing.Graphics.FromImage(bitmap);
+        graphics.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAlias;
+        // A clone is taken so the shared GenericTypographic instance is never changed.
+        StringFormat stringFormat = (StringFormat)StringFormat.GenericTypographic.Clone();
+        stringFormat.Trimming = StringTrimming.None;
+        // Trailing spaces count toward the width, and the text is kept on one line.
+        stringFormat.FormatFlags = StringFormatFlags.MeasureTrailingSpaces | StringFormatFlags.NoWrap;
+        stringFormat.SetMeasurableCharacterRanges(ranges);
+        // The layout box is large enough that the text is not clipped.
+        RectangleF rectangle = new RectangleF(0, 0, 100000, 100000);
+        Region[] regions = graphics.MeasureCharacterRanges(text, font, rectangle, stringFormat);
+
+        Region region = regions[0];
+        RectangleF bounds = region.GetBounds(graphics);
+
+        float pixelWidth = bounds.Width;
+
+        float UnitsToPoints = GetUnitsToPoints (font);
+        float pixelScale = 33.333332f;
+
+        // Despite the names, this is pixels per design unit, so the result is in design units. For
+        // example, 12 pt with em 2048 gives 0.1953 pixels per unit, and 400 pixels then becomes
+        // 2048.
+        float pointsPerPixel = UnitsToPoints * pixelScale;
+        float inchesPerPixel = 1/pointsPerPixel;
+	    float length = pixelWidth * inchesPerPixel;
+
+        return length;
+	} // end GetStringWidth
+
+	/// <summary>
+	/// Points per design unit. For example, 12 pt / 2048 = 0.00586.
+	/// </summary>
+	public static float GetUnitsToPoints (Font font)
+	{	FontStyle sty = font.Style;
+		float ptsize = font.SizeInPoints;
+		float emHeight = font.FontFamily.GetEmHeight(sty);
+		float result = ptsize / emHeight;
+		return result;
+	}
+
+} // end of class FontMetrics
