@@ -130,7 +130,7 @@ public class NXCharacter
 
             // if all glyphs share the font's width, use that width
             NXFont f = MainProgram.myFontFactory.theFont;
-            if (f.WidthType == NXFont.FontWidthType.MonoWidth)
+            if (f.WidthType == (int)WidthType.Fixed)
             {
                 w = f.Width;
             }
@@ -518,7 +518,7 @@ public class NXCharacter
         newChar.Width = newWidth;
 
         // the font now carries individual glyph widths
-        MainProgram.myFontFactory.theFont.WidthType = NXFont.FontWidthType.DynamicWidth;
+        MainProgram.myFontFactory.theFont.WidthType = (int)WidthType.Variable;
 
         // Because the whole font was switched to DynamicWidth, every glyph's own Width now
         // applies, including glyphs never set this way.
@@ -550,7 +550,7 @@ public class NXCharacter
             sb.Append(cr);
             // This must match ParseCharacter. A MonoWidth font writes no width line, and the
             // reader recognises that by a stroke keyword coming straight after the code.
-            if (font.WidthType != NXFont.FontWidthType.MonoWidth)
+            if (font.WidthType != (int)WidthType.Fixed)
             {
                 sb.Append(" " + character.Width + comma);
                 sb.Append(character.LeftOverlapType + comma);

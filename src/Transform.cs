@@ -28,6 +28,7 @@ public class Transform
 		Thickness	= 0 ;
 		MoveX		= 0 ;
 		MoveY		= 0 ;
+		WidthFactor	= 1 ;
 		OriginX		= originX ;
 		OriginY		= originY ;
 	}
@@ -43,6 +44,7 @@ public class Transform
 		Thickness	= 0 ;
 		MoveX		= 0 ;
 		MoveY		= 0 ;
+		WidthFactor	= 1 ;
 		OriginX		= 0 ;
 		OriginY		= font.Descent ;
 	}
@@ -64,7 +66,7 @@ public class Transform
 		// The origin set by the caller is overwritten: X becomes the ink left edge, Y the current
 		// font's descent.
 		originX			= oldChar.InkXmin;
-		originY			= FontFactory.MainProgram.myFontFactory.theFont.Descent ;
+		originY			= MainProgram.myFontFactory.theFont.Descent ;
 
 		double width	= oldChar.Width;
 
@@ -93,7 +95,7 @@ public class Transform
 		}
 
 		// The width grows with both the horizontal scale and the width factor, which the
-		// constructors leave at 0 unless set.
+		// constructors set to 1.
 		result.Width = (int) (widthFac * scaleX * oldChar.Width) ;
 
 		return result;
@@ -197,7 +199,7 @@ public class Transform
 // Sets proportional widths (5% side bearings).
 	public static void Refit (NXFont font)
 	{
-		font.WidthType = (int)NXFont.WidthTypes.PROPORTIONAL ;
+		font.WidthType = (int)WidthType.Variable ;
 		double pad			= .05;
 		int averageInkWIdth	= NXFont.AverageInkWidth( font );
 		// The bearing is 5% of the average ink width, the same for all characters; average ink

@@ -79,6 +79,13 @@ namespace FontFactory
                 File.Delete(tempFntPathName);
             }
 
+            // A refused file has been reported; no font is open then.
+            if (mainForm.theFont == null)
+            {
+                FileClose();
+                return;
+            }
+
             // Set up the UI for working on the font.
             mainForm.theSavePath = pathName;
             mainForm.Text = "FontFactory -- " + pathName;

@@ -47,6 +47,7 @@ namespace FontFactory
 			NXFont fontTwo = GetNXFontFromWinFont(FontOne, codeList, flatness);
 
 			MyFontFactory.theFont = fontTwo;
+			MyFontFactory.theFontFileType = FontFactory.FontFileType.TTF;
 
 			MyFontFactory.theSavePath = FileOperations.GetNxFontFolderPath() + FontFamilyName;
 			MyFontFactory.Text = "FontFactory -- " + FontFamilyName + ".ttf";
@@ -171,13 +172,13 @@ namespace FontFactory
 			font.Descent		  = (int)( heightMultiplier * descent );
 			// The x-height is estimated as 60% of the scaled cap height, not read from the font.
 			font.XHeight		  = (int)( .60 * heightMultiplier * capHeight );  // Try to make a guess
-			font.WidthType		  = (int)NXFont.WidthTypes.PROPORTIONAL;
+			font.WidthType		  = (int)WidthType.Variable;
 
 		// If fixed pitch, set the width
 
 			if (NXFont.GetFixedWidth( font ) > 0)
 			{
-				font.WidthType = (int)NXFont.WidthTypes.FIXED ;
+				font.WidthType = (int)WidthType.Fixed ;
 				// Under fixed pitch, the font width is taken from the first character.
 				font.Width = font.Characters [0].Width ;
 			}

@@ -67,7 +67,7 @@ namespace FontFactory
                 }
 
                 //File Menu enabled (all except File Open and Import).
-                //All others enabled (except Flatten in the Special Menu).
+                //All others enabled (Flatten in the Special Menu only for an imported TrueType font).
                 if (value == UIState.OpenButNotEditing)
                 {
                     ff.fileMenu.Enabled = true;
@@ -81,8 +81,9 @@ namespace FontFactory
                     ff.fileExitItem.Enabled = true;
                     ff.editMenu.Enabled = true;
                     ff.specialMenu.Enabled = true;
-                    // Flatten is switched only here. Every other state leaves it as it was.
-                    ff.specialFlatten.Enabled = false;
+                    // Flatten is switched only here, on for a TrueType import, which alone keeps
+                    // outline paths. Every other state leaves it as it was.
+                    ff.specialFlatten.Enabled = (ff.theFontFileType == FontFactory.FontFileType.TTF);
                     ff.sortMenu.Enabled = true;
                     ff.infoMenu.Enabled = true;
                     ff.PrevButton.Enabled = true;

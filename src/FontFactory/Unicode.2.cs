@@ -8,7 +8,7 @@ using System.Drawing.Printing;
 
 namespace FontFactory
 {
-	class Unicode
+	partial class Unicode
 	{
 		public Unicode ()
 		{

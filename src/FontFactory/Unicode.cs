@@ -1,4 +1,6 @@
+using System;
 using System.Drawing.Text;
+using System.IO;
 
 namespace FontFactory
 {
@@ -15,6 +17,19 @@ namespace FontFactory
 				c = UnicodeNames[unicodeInt];
 			}
 			return c;
+		}
+
+		// InitUnicodeNames fills UnicodeNames from UnicodeData.txt beside the program.
+		public static void InitUnicodeNames()
+		{
+			string folder = Path.GetDirectoryName(typeof(Unicode).Assembly.Location);
+			foreach (string line in File.ReadLines(Path.Combine(folder, "UnicodeData.txt")))
+			{
+				string[] fields = line.Split(';');
+				int code = Convert.ToInt32(fields[0], 16);
+				if (code < UnicodeNames.Length)
+					UnicodeNames[code] = fields[1];
+			}
 		}
 	}
 
