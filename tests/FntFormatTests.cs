@@ -1,0 +1,132 @@
+using System.IO;
+using System.Linq;
+using Xunit;
+using FontFactory;
+
+public class FntFormatTests
+{
+    [Fact]
+    public void FileOpenReadsHeaderAndCharacters()
+    {
+        FontFactory.FontFactory ff = TestFont.Open();
+        NXFont f = ff.theFont;
+        Assert.Equal(new[] { 8191, 2000, 1500, 4900, 2, 0, 0, 0 },
+            new[] { f.TotalHeight, f.Width, f.Descent, f.XHeight, f.WidthType, f.Shift1, f.Shift2, f.Shift3 });
+        Assert.Equal(0.25, f.CharSpacing);
+        Assert.Equal(1.0 / 8191, f.GridSize);
+        Assert.Equal(4, f.Characters.Length);
+        Assert.Equal(5, f.Characters[0].Strokes.Length);
+        Assert.Equal(Stroke.StrokeType.Draw, f.Characters[0].Strokes[1].Type);
+        Assert.Equal(7000, f.Characters[0].Strokes[1].endY);
+        Assert.Equal(32, f.Characters[2].Unicode);
+        Assert.Equal(233, f.Characters[3].Unicode);
+        Assert.Equal(UIState.OpenButNotEditing, UIControl.UIState);
+        Assert.Equal(3, ff.characterScroll.Maximum);
+    }
+
+    [Fact]
+    public void TokensKeepQuotedCodesWholeAndDropComments()
+    {
+        string[] tokens = NXFont.GetTokens("CHAR, ' ', * a comment, 'x'\r\nCHAR,',', CHAR '*',\t12,-3,");
+        Assert.Equal(new[] { "CHAR", "' '", "CHAR", "','", "CHAR", "'*'", "12", "-3" }, tokens);
+    }
+
+    [Fact]
+    public void SavedFntReadsBackTheSameFont()
+    {
+        FontFactory.FontFactory ff = TestFont.Open();
+        FileOperations.FileSave();
+        string text = File.ReadAllText(ff.theSavePath);
+        NXFont again = NXFont.BuildNXFont(ff.theSavePath);
+        Assert.Equal(text, NXFont.GetFntString(again));
+        Assert.Equal(0.25, again.CharSpacing);
+        Assert.Equal("U+0233", again.Characters[3].fntCharString);
+    }
+
+    [Fact]
+    public void FixedWidthFontIsWrittenWithoutWidthLines()
+    {
+        string fixedFont = "2000, 1000, 500, 1200, 1, 0, 0, 0, 0.5, 0.1,\r\n" +
+            "CHAR, 'A', LM, 0, 500, LD, 500, 2000,\r\nCHAR, '$$', LM, 100, 500,\r\n$,";
+        FontFactory.FontFactory ff = TestFont.Open(fixedFont);
+        string text = NXFont.GetFntString(ff.theFont);
+        Assert.DoesNotContain(",0,0,", text);
+        NXFont again = NXFont.BuildNXFont(TestFont.Write(text));
+        Assert.Equal(2, again.Characters.Length);
+        Assert.Equal(0, again.Characters[0].Width);
+        Assert.Equal(36, again.Characters[1].Unicode);
+        Assert.Equal(2, again.Characters[0].Strokes.Length);
+    }
+
+    [Fact]
+    public void CorruptedFilesAreRefusedAndLeaveNoFontOpen()
+    {
+        FontFactory.FontFactory ff = TestFont.Open();
+        string noChar = "8191, 2000, 1500, 4900, 2, 0, 0, 0, 0.5,\r\nCHAR, 'A', 10,0,0, LM, 0, 0,\r\n$,";
+        Assert.Equal("Unable to Open File", TestFont.Caption(() => FileOperations.FileOpen(TestFont.Write(noChar))));
+        Assert.Null(ff.theFont);
+        Assert.Equal(UIState.NoFileOpen, UIControl.UIState);
+
+        string noDollar = TestFont.Sample.Replace("$,", "");
+        Assert.Equal("Unable to Open File", TestFont.Caption(() => FileOperations.FileOpen(TestFont.Write(noDollar))));
+        Assert.Null(ff.theFont);
+    }
+
+    [Fact]
+    public void CharCodesAreTheInverseOfTheirUnicode()
+    {
+        foreach (int code in new[] { 32, 36, 39, 44, 65, 126, 0xE9, 0x3042 })
+            Assert.Equal(code, NXCharacter.GetUnicodeFromCharString(NXFont.GetFntCharString(code)));
+        Assert.Equal("A", NXFont.GetFntCharString(65));
+        Assert.Equal("U+0039", NXFont.GetFntCharString(39));
+        Assert.Equal("uni0048", NXFont.GetPostScriptName("H"));
+        Assert.Null(NXFont.GetPostScriptName("U+0000"));
+    }
+
+    [Fact]
+    public void SaveAsTableType3AndSfdWriteEveryCharacter()
+    {
+        FontFactory.FontFactory ff = TestFont.Open();
+        string table = TestFont.Write("", ".txt");
+        FileOperations.SaveAsTable(table, ff.theFont);
+        string[] lines = File.ReadAllLines(table);
+        Assert.Equal(5, lines.Length);
+        Assert.Contains("LATIN CAPITAL LETTER A", lines[1]);
+
+        string pt3 = TestFont.Write("", ".pt3");
+        FileOperations.SaveAsType3(pt3, ff.theFont);
+        Assert.Contains("/uni0041 {", File.ReadAllText(pt3));
+
+        string sfd = TestFont.Write("", ".sfd");
+        FileOperations.SaveAsSfd(sfd, ff.theFont);
+        Assert.Equal(4, File.ReadAllLines(sfd).Count(l => l.StartsWith("StartChar: uni")));
+    }
+
+    [Fact]
+    public void CopyIsSeparateFromTheOriginal()
+    {
+        NXFont f = TestFont.Open().theFont;
+        NXFont copy = NXFont.Copy(f);
+        copy.Characters[0].Strokes[0].endX = 9999;
+        copy.XHeight = 1;
+        Assert.Equal(100, f.Characters[0].Strokes[0].endX);
+        Assert.Equal(4900, f.XHeight);
+    }
+
+    [Fact]
+    public void LookupsAndMeasuresOfTheFont()
+    {
+        NXFont f = TestFont.Open().theFont;
+        Assert.Equal(1, NXFont.UnicodeToIndex(f, 66));
+        Assert.Equal(-1, NXFont.UnicodeToIndex(f, 67));
+        Assert.Null(NXFont.UnicodeToNXChar(f, 67));
+        Assert.Equal((1800 + 1000 + 0 + 800) / 4, NXFont.AverageInkWidth(f));
+        Assert.Equal(0, NXFont.GetFixedWidth(f));
+        var missing = NXFont.MissingAscii(f);
+        Assert.DoesNotContain(65, missing);
+        Assert.Contains(67, missing);
+        Assert.DoesNotContain(127, missing);
+        Assert.Contains(160, missing);
+        Assert.Equal(95 + 96 - 4, missing.Count);
+    }
+}
