@@ -31,9 +31,9 @@ public class FontMetrics
 		FontStyle fst = font.Style;
 		FontFamily fam = font.FontFamily;
 		float EmHeight = fam.GetEmHeight (fst);
-		// The path is built 100 times larger and scaled back down. For example, em 2048 gives a
-		// size of 204800; an H height of 143360 then becomes 1433.6.
-		float bigFactor = 100;
+		// The path is built at the em size itself, so em 2048 gives the H height in design units.
+		// A size 100 times larger is beyond what Mono's text engine draws, and gave no height.
+		float bigFactor = 1;
 		float bigEmSize = EmHeight * bigFactor;
 		PointF origin = new PointF (0.0f, 0.0f);
 		GraphicsPath path = new GraphicsPath();
@@ -48,12 +48,10 @@ public class FontMetrics
 
 	public static float GetStringWidth (string text, Font font)
 	{
-		// Measure on a high-resolution bitmap to get more accurate metrics.
+		// Measure on a bitmap to get the text's metrics.
  		CharacterRange[] ranges = new CharacterRange[] { new CharacterRange(0, text.Length) };
 
         Bitmap bitmap = new Bitmap(1, 1);
-        // 2400 dpi gives 2400/72 = 33.333 pixels per point, which is the pixelScale used below.
-        bitmap.SetResolution(2400, 2400);
         Graphics graphics = System.Drawing.Graphics.FromImage(bitmap);
         graphics.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAlias;
         // A clone is taken so the shared GenericTypographic instance is never changed.
@@ -72,11 +70,13 @@ public class FontMetrics
         float pixelWidth = bounds.Width;
 
         float UnitsToPoints = GetUnitsToPoints (font);
-        float pixelScale = 33.333332f;
+        // Pixels per point at the bitmap's own resolution, at which Mono's text engine measures
+        // whatever resolution is set.
+        float pixelScale = graphics.DpiX / 72;
 
         // Despite the names, this is pixels per design unit, so the result is in design units. For
-        // example, 12 pt with em 2048 gives 0.1953 pixels per unit, and 400 pixels then becomes
-        // 2048.
+        // example, 12 pt with em 2048 at 96 dpi gives 0.0078 pixels per unit, and 16 pixels then
+        // becomes 2048.
         float pointsPerPixel = UnitsToPoints * pixelScale;
         float inchesPerPixel = 1/pointsPerPixel;
 	    float length = pixelWidth * inchesPerPixel;

@@ -78,6 +78,16 @@ static class TestFont
         return caption;
     }
 
+    public static ToolStripItem Item(ToolStripMenuItem menu, string text)
+    {
+        foreach (ToolStripItem item in menu.DropDownItems)
+        {
+            if (item.Text == text)
+                return item;
+        }
+        return null;
+    }
+
     public static T Find<T>(Form form, string name) where T : Control
     {
         return (T)form.Controls.Find(name, true)[0];

@@ -20,7 +20,8 @@ class Keystroke
 		{
 		int result = -1; // no equivalent unicode char found, i.e do nothing
 
-		int key = e.KeyValue;
+		// KeyCode rather than KeyValue, which under Mono also holds the modifier bits.
+		int key = (int)e.KeyCode;
 
 		
 		// KeyValue 65 to 90 are the letter keys. Shift gives the uppercase code and no shift adds
