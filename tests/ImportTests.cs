@@ -50,7 +50,7 @@ public class ImportTests
     public void ChordHeightReflattensImportedOutlines()
     {
         FontFactory.FontFactory ff = TestFont.Main;
-        Import(0, "004F", "004F");
+        Import(0, "0075", "0075");
         int before = ff.theFont.Characters[0].Strokes.Length;
 
         FlattenDialog flatten = new FlattenDialog();

@@ -225,6 +225,11 @@ namespace FontFactory
 			
 			foreach (OpenTypeFont.PathString pathString in flattenPathStrings)
 			{
+				// Mono's GDI+ can end a glyph's path with a lone start point, which draws nothing
+				// and has no segment.
+				if (pathString.points.Length < 2)
+					continue;
+
 				// The flattened path has only lines; a count of 3 applies only to curved segments.
 				PointF[] stringPoints = GetStringPoints( pathString, 3 );
 				
