@@ -1,3 +1,5 @@
+using System.Linq;
+using System.Windows.Forms;
 using Xunit;
 using FontFactory;
 
@@ -13,5 +15,17 @@ public class StartTests
         Assert.True(ff.fileMenu.Enabled);
         Assert.True(ff.helpMenu.Enabled);
         Assert.False(ff.editMenu.Enabled);
+        Assert.StartsWith("Height:", ff.fontInfo.Text);
+    }
+
+    [Fact]
+    public void HelpAndAboutOpen()
+    {
+        FontFactory.FontFactory ff = TestFont.Main;
+        TestFont.Item(ff.helpMenu, "Help").PerformClick();
+        HelpForm help = Application.OpenForms.OfType<HelpForm>().Last();
+        Assert.Contains("The File Menu", ((RichTextBox)help.Controls[0]).Text);
+        help.Close();
+        Assert.Equal("About FontFactory", TestFont.Caption(() => TestFont.Item(ff.helpMenu, "About").PerformClick()));
     }
 }

@@ -119,7 +119,6 @@ namespace FontFactory
 			upDown.DecimalPlaces = decimals;
 			upDown.Increment = (decimals > 0) ? 0.1M : 1M;
 			upDown.Value = value;
-			upDown.TextAlign = HorizontalAlignment.Right;
 			upDown.ValueChanged += changed;
 			form.Controls.Add(label);
 			form.Controls.Add(upDown);
