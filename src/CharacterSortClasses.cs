@@ -4,8 +4,8 @@ using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 
 /// <summary>
-/// Orders characters by code point. Any element that is not an NXCharacter throws
-/// InvalidCastException.
+/// Orders characters by code point, with unknown codes (0) at the far end. Any element that is
+/// not an NXCharacter throws InvalidCastException.
 /// </summary>
 public class CharacterUnicodeSort : IComparer
 {
@@ -15,6 +15,8 @@ public class CharacterUnicodeSort : IComparer
         int k1 = c1.Unicode;
         NXCharacter c2 = (NXCharacter)y;
         int k2 = c2.Unicode;
+        if (k1 == 0) k1 = int.MaxValue;
+        if (k2 == 0) k2 = int.MaxValue;
         // CompareTo avoids the overflow that a subtraction such as k1 - k2 could hit with extreme
         // values.
         return k1.CompareTo(k2);

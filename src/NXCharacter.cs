@@ -306,12 +306,13 @@ public class NXCharacter
         double xScale = (oldWidth - newWidth) / oldWidth;
         double yScale = (oldHeight - newWidth) / oldHeight;
         // A negative ratio would mirror the glyph. It is clamped to a tiny positive value, so the
-        // glyph collapses toward the base point instead.
-        if (xScale<0.0)
+        // glyph collapses toward the base point instead. Ink of no extent at no thickness gives
+        // 0/0, which is clamped the same way, since any ratio leaves that ink where it is.
+        if (xScale<0.0 || double.IsNaN(xScale))
         {
             xScale = 0.0001;
         }
-        if (yScale < 0.0)
+        if (yScale < 0.0 || double.IsNaN(yScale))
         {
             yScale = 0.0001;
         }

@@ -155,7 +155,7 @@ public class Transform
 		double oldHeight	= font.TotalHeight;
 		double newHeight	= 8191d;
 		// Example: TotalHeight 4096 gives zoom about 2.0; every coordinate and metric scales by
-		// it, truncated.
+		// it, truncated, and the height becomes 8191 itself.
 		double zoomFactor	= newHeight / oldHeight;
 		
 	// Do individual characters
@@ -190,7 +190,7 @@ public class Transform
 			thisChar.Width			 = (int) ( zoomFactor * thisChar.Width );
 		}
 
-		font.TotalHeight = (int) ( zoomFactor * font.TotalHeight );
+		font.TotalHeight = (int) newHeight;
 		font.Width		 = (int) ( zoomFactor * font.Width );
 		font.XHeight	 = (int) ( zoomFactor * font.XHeight );
 		font.Descent	 = (int) ( zoomFactor * font.Descent );
@@ -301,13 +301,14 @@ public class Transform
 						if ( s2_is_move )
 							emit = false ;
 
-				// If none of the three is a move, might have a colinear guy to remove 
+				// If none of the three is a move, might have a colinear guy to remove, when it lies
+				// strictly between the other two
 
    					int x0 = s0.endX, x1 = s1.endX, x2 = s2.endX ;
 					int y0 = s0.endY, y1 = s1.endY, y2 = s2.endY ;
 
 					chord				= ChordHeight( x0, y0, x1, y1, x2, y2);
-					bool small_chord	= chord < 1.0 ;
+					bool small_chord	= chord < 1.0 && ( x1 - x0 ) * ( x2 - x1 ) + ( y1 - y0 ) * ( y2 - y1 ) > 0 ;
 
 					if ( s1_is_draw )
 						if ( s2_is_draw )

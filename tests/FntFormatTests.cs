@@ -95,11 +95,22 @@ public class FntFormatTests
 
         string pt3 = TestFont.Write("", ".pt3");
         FileOperations.SaveAsType3(pt3, ff.theFont);
-        Assert.Contains("/uni0041 {", File.ReadAllText(pt3));
+        string type3 = File.ReadAllText(pt3);
+        Assert.Contains("/uni0041 {", type3);
+        // Text shown in the font reaches each glyph through the Encoding.
+        foreach (NXCharacter c in ff.theFont.Characters)
+            Assert.Contains("dup " + c.Unicode + " /" + NXFont.GetPostScriptName(c.fntCharString) + " put", type3);
 
         string sfd = TestFont.Write("", ".sfd");
         FileOperations.SaveAsSfd(sfd, ff.theFont);
-        Assert.Equal(4, File.ReadAllLines(sfd).Count(l => l.StartsWith("StartChar: uni")));
+        string[] sfdLines = File.ReadAllLines(sfd);
+        Assert.Equal(4, sfdLines.Count(l => l.StartsWith("StartChar: uni")));
+        // AdobeStandard has 256 slots, and each character's encoding index needs its slot.
+        Assert.Contains("Encoding: AdobeStandard", sfdLines);
+        int slots = int.Parse(sfdLines.Single(l => l.StartsWith("BeginChars: ")).Split(' ')[1]);
+        Assert.InRange(slots, 256, int.MaxValue);
+        Assert.All(sfdLines.Where(l => l.StartsWith("Encoding: ") && char.IsDigit(l[10])),
+            l => Assert.InRange(int.Parse(l.Split(' ')[1]), 0, slots - 1));
     }
 
     [Fact]

@@ -49,8 +49,10 @@ public class ImportTests
     [Fact]
     public void ChordHeightReflattensImportedOutlines()
     {
-        FontFactory.FontFactory ff = TestFont.Main;
+        FontFactory.FontFactory ff = TestFont.Open();
+        ff.CharacterIndex = 3;
         Import(0, "0075", "0075");
+        Assert.Equal(0, ff.CharacterIndex);
         int before = ff.theFont.Characters[0].Strokes.Length;
 
         FlattenDialog flatten = new FlattenDialog();

@@ -130,7 +130,6 @@ namespace FontFactory
             this.strokeYUpDown.Name = "strokeYUpDown";
             this.strokeYUpDown.Size = new System.Drawing.Size(60, 20);
             this.strokeYUpDown.TabIndex = 1;
-            this.strokeYUpDown.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.strokeYUpDown.ValueChanged += new System.EventHandler(this.strokeYUpDown_ValueChanged);
             // 
             // strokeIndexUpDown
@@ -146,7 +145,6 @@ namespace FontFactory
             this.strokeIndexUpDown.Size = new System.Drawing.Size(60, 20);
             this.strokeIndexUpDown.TabIndex = 1;
             this.strokeIndexUpDown.TabStop = false;
-            this.strokeIndexUpDown.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.strokeIndexUpDown.Value = new decimal(new int[] {
             1,
             0,
@@ -185,7 +183,6 @@ namespace FontFactory
             this.strokeXUpDown.Name = "strokeXUpDown";
             this.strokeXUpDown.Size = new System.Drawing.Size(60, 20);
             this.strokeXUpDown.TabIndex = 1;
-            this.strokeXUpDown.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.strokeXUpDown.ValueChanged += new System.EventHandler(this.strokeXUpDown_ValueChanged);
             // 
             // yLabel
@@ -480,8 +477,9 @@ namespace FontFactory
             switch (selCount)
             {
                 case 0:
-                    // Edit Strokes always has a selection.
-                    SetUpSingleSelectionState(1);
+                    // Edit Strokes always has a selection: stroke 1, or stroke 0 of a one-stroke
+                    // character.
+                    SetUpSingleSelectionState(Math.Min(1, numStrokes - 1));
                     return;
                 case 1:
                     SetUpSingleSelectionState(mff.Selection.StrokeIndices[0]);
@@ -591,7 +589,7 @@ namespace FontFactory
             int numStrokes = currentChar.Strokes.Length;
             if (numStrokes == 0)
             {
-                SetUpZeroSelectionState();
+                SetUpEmptyCharState();
             }
             else
             {
@@ -726,7 +724,10 @@ namespace FontFactory
             currentChar.Strokes = Stroke.DeleteStrokes(
                     currentChar.Strokes, mff.Selection.StrokeIndices);
             mff.Selection.Clear();
-            SetUpZeroSelectionState();
+            if (currentChar.Strokes.Length == 0)
+                SetUpEmptyCharState();
+            else
+                SetUpZeroSelectionState();
 
             mff.RedrawAll();
         }

@@ -99,8 +99,9 @@ namespace FontFactory
             mainForm.baseFont = NXFont.Copy(mainForm.theFont);
 
             // The scroll range is the last valid character index; an empty character array gives
-            // -1.
+            // -1. Mono's TrackBar keeps a Value above a lowered Maximum, so it is pulled down here.
             mainForm.characterScroll.Maximum = (mainForm.theFont.Characters.Length - 1);
+            mainForm.characterScroll.Value = Math.Min(mainForm.characterScroll.Value, mainForm.characterScroll.Maximum);
             mainForm.RedrawAll();
 
             UIControl.UIState = state;
@@ -194,10 +195,14 @@ namespace FontFactory
         {
             FontFactory mainForm = MainProgram.myFontFactory;
 
-            // Forget the font and its save path.
+            // Forget the font, its save path and its fill and thickening.
             mainForm.theSavePath = null;
             mainForm.theFont = null;
             mainForm.baseFont = null;
+            mainForm.IsFilled = false;
+            mainForm.Thickness = 0;
+            mainForm.fillCheckBox.Checked = mainForm.fillCheckBox.Enabled = false;
+            mainForm.thickenCheckBox.Checked = mainForm.thickenCheckBox.Enabled = false;
             mainForm.Text = "FontFactory";
             mainForm.RedrawAll();
 
@@ -376,7 +381,12 @@ namespace FontFactory
             sb.Append("  /UnderlinePosition -100 def" + nl);
             sb.Append("  /UnderlineThickness 50 def" + nl);
             sb.Append("end readonly def" + nl);
-            sb.Append("/Encoding StandardEncoding def" + nl);
+            // Codes below 256 map to the glyphs' own names; every other code is /.notdef.
+            sb.Append("/Encoding 256 array 0 1 255 {1 index exch /.notdef put} for" + nl);
+            foreach (NXCharacter ch in font.Characters)
+                if (ch.Unicode > 0 && ch.Unicode < 256)
+                    sb.Append("dup " + ch.Unicode + " /" + NXFont.GetPostScriptName(ch.fntCharString) + " put" + nl);
+            sb.Append("readonly def" + nl);
             sb.Append("/BuildChar { 1 index /Encoding get exch get 1 index /BuildGlyph get exec } bind def" + nl);
             // Unknown glyph names fall back to /.notdef. Each glyph procedure's path is stroked
             // with line width 5.
@@ -399,8 +409,9 @@ namespace FontFactory
         }
 
         /// <summary>
-        /// Builds a FontForge spline font database as a stroked font. The character count appears
-        /// twice in the BeginChars header, and every character is followed by a blank line.
+        /// Builds a FontForge spline font database as a stroked font. BeginChars gives the slot
+        /// count, at least the 256 of AdobeStandard and enough for every Unicode value used as an
+        /// encoding index, then the character count. Every character is followed by a blank line.
         /// </summary>
         static public string GetSfdString(NXFont font)
         {
@@ -432,7 +443,10 @@ namespace FontFactory
             sb.Append("WinInfo: 16 16 10" + nl + nl);
 
             int charCount = font.Characters.Length;
-            sb.Append("BeginChars: " + charCount + " " + charCount + nl);
+            int slotCount = 256;
+            foreach (NXCharacter ch in font.Characters)
+                slotCount = Math.Max(slotCount, ch.Unicode + 1);
+            sb.Append("BeginChars: " + slotCount + " " + charCount + nl);
 
             foreach (NXCharacter ch in font.Characters)
             {

@@ -744,9 +744,9 @@ namespace FontFactory
 		/// </summary>
 		private void FontFactory_DragEnter(object sender, System.Windows.Forms.DragEventArgs e)
 		{
-			// "FileNameW" carries the dropped paths as a string array. Other data gives null, and
-			// that case is skipped.
-			object filesObject = e.Data.GetData("FileNameW");
+			// FileDrop carries the dropped paths as a string array on Windows and on Mono. Other
+			// data gives null, and that case is skipped.
+			object filesObject = e.Data.GetData(DataFormats.FileDrop);
 			string[] filesArray = filesObject as string[];
 			if (filesArray == null || filesArray.Length == 0)
 				return;
@@ -761,7 +761,7 @@ namespace FontFactory
 		/// </summary>
 		private void FontFactory_DragDrop(object sender, System.Windows.Forms.DragEventArgs e)
 		{
-			object filesObject = e.Data.GetData("FileNameW");
+			object filesObject = e.Data.GetData(DataFormats.FileDrop);
 			string[] filesArray = filesObject as string[];
 			if (filesArray == null || filesArray.Length == 0)
 				return;
@@ -871,7 +871,6 @@ namespace FontFactory
 			// 
 			// bigPane
 			// 
-			this.bigPane.AllowDrop = true;
 			this.bigPane.BackColor = System.Drawing.Color.White;
 			this.bigPane.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
 			this.bigPane.ContextMenuStrip = this.CharacterContextMenu;
@@ -1523,7 +1522,6 @@ namespace FontFactory
 			this.sampleComboBox.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			this.sampleComboBox.FormattingEnabled = true;
 			this.sampleComboBox.IntegralHeight = false;
-			this.sampleComboBox.ItemHeight = 13;
 			this.sampleComboBox.Items.AddRange(new object[] {
 			"The quick brown fox jumps over the lazy dog",
 			"«Garçon! €3 for 5cm² of pâté?» growled querulous Nuñez",

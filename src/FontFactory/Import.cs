@@ -58,6 +58,7 @@ namespace FontFactory
 		// Set up scrollbar and image panel, robustly
 
 			MyFontFactory.characterScroll.Maximum = MyFontFactory.theFont.Characters.Length - 1;
+			MyFontFactory.characterScroll.Value = Math.Min( MyFontFactory.characterScroll.Value, MyFontFactory.characterScroll.Maximum );
 			// Maximum is Length - 1, so an empty character list leaves it at -1.
 			MyFontFactory.RedrawAll();
 

@@ -129,7 +129,6 @@ namespace FontFactory
             this.numericUpDownSmall.Name = "numericUpDownSmall";
             this.numericUpDownSmall.Size = new System.Drawing.Size(75, 20);
             this.numericUpDownSmall.TabIndex = 3;
-            this.numericUpDownSmall.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.numericUpDownSmall.Value = new decimal(new int[] {
             100,
             0,
@@ -158,7 +157,6 @@ namespace FontFactory
             this.numericUpDownUpperMedium.Name = "numericUpDownUpperMedium";
             this.numericUpDownUpperMedium.Size = new System.Drawing.Size(75, 20);
             this.numericUpDownUpperMedium.TabIndex = 4;
-            this.numericUpDownUpperMedium.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.numericUpDownUpperMedium.Value = new decimal(new int[] {
             400,
             0,
@@ -187,7 +185,6 @@ namespace FontFactory
             this.numericUpDownUpperLarge.Name = "numericUpDownUpperLarge";
             this.numericUpDownUpperLarge.Size = new System.Drawing.Size(75, 20);
             this.numericUpDownUpperLarge.TabIndex = 5;
-            this.numericUpDownUpperLarge.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.numericUpDownUpperLarge.Value = new decimal(new int[] {
             700,
             0,
@@ -246,7 +243,6 @@ namespace FontFactory
             this.numericUpDownLowerMedium.Name = "numericUpDownLowerMedium";
             this.numericUpDownLowerMedium.Size = new System.Drawing.Size(75, 20);
             this.numericUpDownLowerMedium.TabIndex = 19;
-            this.numericUpDownLowerMedium.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.numericUpDownLowerMedium.Value = new decimal(new int[] {
             300,
             0,
@@ -284,7 +280,6 @@ namespace FontFactory
             this.numericUpDownLowerLarge.Name = "numericUpDownLowerLarge";
             this.numericUpDownLowerLarge.Size = new System.Drawing.Size(75, 20);
             this.numericUpDownLowerLarge.TabIndex = 21;
-            this.numericUpDownLowerLarge.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.numericUpDownLowerLarge.Value = new decimal(new int[] {
             500,
             0,
@@ -346,10 +341,10 @@ namespace FontFactory
             // Required for Windows Form Designer support
             InitializeComponent();
 
-            // Keep the font reference held at entry so that Cancel can put it back as the current
-            // font.
+            // Keep a copy of the font held at entry so that Cancel can put it back as the current
+            // font; the boxes change the current font's characters in place.
             mff = MainProgram.myFontFactory;
-            enterFont = mff.theFont;
+            enterFont = NXFont.Copy(mff.theFont);
         }
 
 
@@ -359,9 +354,9 @@ namespace FontFactory
 
         /// <summary>
         /// Start each box at a fixed default, then replace it with the sample letter's mean bearing
-        /// if the font has that letter. Setting Value raises ValueChanged when the value changes,
-        /// so each assignment here already rewrites the font's side bearings. A mean outside the
-        /// box's range of -1000 to 3000 makes the Value setter throw.
+        /// if the font has that letter. The editing state is set only after the boxes are filled,
+        /// so these assignments leave the font as it is. A mean outside the box's range of -1000
+        /// to 3000 makes the Value setter throw.
         /// </summary>
         private void SideBearingDialog_Load(object sender, System.EventArgs e)
         {
@@ -423,6 +418,8 @@ namespace FontFactory
         /// </summary>
         private void sideBearing_ValueChanged(object sender, System.EventArgs e)
         {
+            if (UIControl.UIState != UIState.EditingFont)
+                return;
             int small =       (Int32)numericUpDownSmall.Value;
             int lowerMedium = (Int32)numericUpDownLowerMedium.Value;
             int lowerLarge =  (Int32)numericUpDownLowerLarge.Value;
@@ -446,7 +443,7 @@ namespace FontFactory
 
         private void cancelButton_Click(object sender, System.EventArgs e)
         {
-            // Restore the reference saved in the constructor; no copy is made here.
+            // Restore the copy taken in the constructor.
             mff.theFont = enterFont;
             mff.RedrawAll();
             Close();
