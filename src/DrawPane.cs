@@ -27,6 +27,8 @@ class DrawPane
         if (font == null)
         {
             g.DrawString("No font loaded", f, b, 30, 200);
+            f.Dispose();
+            b.Dispose();
             return;
         }
 
@@ -43,6 +45,8 @@ class DrawPane
             if (unicode != ' ')
                 g.DrawString("Blank character", f, b, 30, 200);
         }
+        f.Dispose();
+        b.Dispose();
 
         // Draw the character cell rectangle.
         DrawGrid(g, font, index);
@@ -233,6 +237,9 @@ class DrawPane
         g.SmoothingMode = SmoothingMode.HighQuality;
         // Right- and bottom-aligned at a fixed pane position, regardless of pane size.
         g.DrawString(name, f, b, 562, 22, sf);
+        f.Dispose();
+        b.Dispose();
+        sf.Dispose();
     }
 
     static private void DrawGrid(Graphics g, NXFont font, int characterIndex)
@@ -275,6 +282,7 @@ class DrawPane
 
         g.SmoothingMode = SmoothingMode.HighQuality;
         g.DrawLine(pen, pf0, pf1);
+        pen.Dispose();
     }
 
     static private void DrawFontRectangle(Graphics g, Point p0, Point p1, Pen outlinePen)
@@ -301,6 +309,8 @@ class DrawPane
         Pen thinPen = new Pen(Color.Black, 1);
         g.FillEllipse(dotBrush, px - r, py - r, 2 * r, 2 * r);
         g.DrawEllipse(thinPen, px - r, py - r, 2 * r, 2 * r);
+        dotBrush.Dispose();
+        thinPen.Dispose();
     }
 
     
@@ -315,6 +325,7 @@ class DrawPane
         g.SmoothingMode = SmoothingMode.AntiAlias;
         Pen pen = new Pen(color, 2);
         g.DrawEllipse(pen, px - r, py - r, 2 * r, 2 * r);
+        pen.Dispose();
     }
     
 

@@ -38,9 +38,9 @@ class DrawSamplePane
     //-----------------------------------------------------
     public static void DrawCharacter(Graphics g, NXCharacter c, int dx, int dy)
     {
-        // draw a character on the pane
-        int lastX = 0;
-        int lastY = 0;
+        // draw a character on the pane, each pass starting at the character's origin
+        int lastX = dx;
+        int lastY = dy;
         int currentX, currentY;
         // Draw the fills
         int nStrokes = c.Strokes.Length;
@@ -73,6 +73,8 @@ class DrawSamplePane
             lastY = currentY;
         }
         // Draw the outlines
+        lastX = dx;
+        lastY = dy;
         for (int j = 0; j < nStrokes; j++)
         {
             stroke = c.Strokes[j];
@@ -80,8 +82,7 @@ class DrawSamplePane
             currentY = dy + stroke.endY;
             Stroke.StrokeType type = stroke.Type;
             Stroke.StrokeRole role = stroke.Role;
-            // This second pass restarts with lastX/lastY carried over from the fill pass; the
-            // first outline draw starts from the last stroke's end unless it is a move.
+            // This second pass restarts at the character's origin, as the fill pass did.
             if (type == fillStroke && role == fillOutline)
             {
                 DrawFontLine(g, lastX, lastY, currentX, currentY, 
@@ -146,6 +147,7 @@ class DrawSamplePane
         pen.EndCap = System.Drawing.Drawing2D.LineCap.Round;
         g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighQuality;
         g.DrawLine(pen, dloc0, dloc1);
+        pen.Dispose();
     }
     //----------------------------------------------------------
     public static PointF MapToPane(Point fontPoint)

@@ -40,6 +40,7 @@ public class FontMetrics
 		path.AddString ("H", fam, (int)fst, bigEmSize, origin,
 							StringFormat.GenericTypographic);
 		RectangleF bounds = path.GetBounds();
+		path.Dispose();
 		float bigCapHeight = bounds.Height;
 		float invFactor = 1.0f / bigFactor;
 		float CapHeight = bigCapHeight * invFactor;
@@ -80,6 +81,12 @@ public class FontMetrics
         float pointsPerPixel = UnitsToPoints * pixelScale;
         float inchesPerPixel = 1/pointsPerPixel;
 	    float length = pixelWidth * inchesPerPixel;
+
+        foreach (Region r in regions)
+            r.Dispose();
+        stringFormat.Dispose();
+        graphics.Dispose();
+        bitmap.Dispose();
 
         return length;
 	} // end GetStringWidth

@@ -704,7 +704,7 @@ public class NXCharacter
     {
         StringBuilder sb = new StringBuilder(10000);
         string cr = "\r\n";
-        string n = NXFont.GetPostScriptName(character.fntCharString);
+        string n = (character == null) ? null : NXFont.GetPostScriptName(character.fntCharString);
 
         //
         //Type 3 Font glyph example:
@@ -792,7 +792,7 @@ public class NXCharacter
         StringBuilder sb = new StringBuilder(10000);
         string cr = "\r\n";
         string sp = " ";
-        string n = NXFont.GetPostScriptName(character.fntCharString);
+        string n = (character == null) ? null : NXFont.GetPostScriptName(character.fntCharString);
 
         if (character != null && n != null)
         {
@@ -824,7 +824,7 @@ public class NXCharacter
             // write out the width parameter
             sb.Append("Width: " + w + cr);
             sb.Append("Fore" + cr);
-
+            sb.Append("SplineSet" + cr);
 
             foreach (Stroke stroke in character.Strokes)
             {

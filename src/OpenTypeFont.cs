@@ -84,6 +84,7 @@ public class OpenTypeFont
                                        out endIndex[j], 
                                        out isClosed[j]);
         }
+        i.Dispose();
 
         // Extract the separate subpaths and store them as PathStrings
         int nPathStrings = nSubpaths;   // Convenient, not essential

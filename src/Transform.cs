@@ -63,11 +63,6 @@ public class Transform
 		double slantY	= transform.SlantY; 
 		double widthFac = transform.WidthFactor;
 
-		// The origin set by the caller is overwritten: X becomes the ink left edge, Y the current
-		// font's descent.
-		originX			= oldChar.InkXmin;
-		originY			= MainProgram.myFontFactory.theFont.Descent ;
-
 		double width	= oldChar.Width;
 
 		double tanSlantX = Math.Tan(slantX * Math.PI/180);
@@ -106,8 +101,7 @@ public class Transform
 	public static NXFont TransformFont (NXFont oldFont, Transform transform)
 	{
 		NXFont newFont	= NXFont.Copy(oldFont);
-		// The OriginX and OriginY set here are ignored by TransformCharacter, which recomputes
-		// both.
+		// Each character pivots on its ink left edge and this font's descent.
 		transform.OriginY		= oldFont.Descent;
 
 		for ( int i	= 0; i < oldFont.Characters.Length; i++)
@@ -120,8 +114,8 @@ public class Transform
 			newFont.Characters[i] = newChar;
 		}
 
-		// Only the font width uses widthFac; no scaleX term here, unlike the characters.
-		newFont.Width = (int) ( transform.WidthFactor * oldFont.Width ) ;
+		// The font width grows as the characters' widths do.
+		newFont.Width = (int) ( transform.WidthFactor * transform.ScaleX * oldFont.Width ) ;
 
 		return newFont;
 	}
@@ -378,7 +372,7 @@ public class Transform
 
 		// Chord height
 
-			double chordHeight = triHeight / (2 * closureChordWidth);
+			double chordHeight = 2 * triHeight / closureChordWidth;
 			return chordHeight;
 		}
 

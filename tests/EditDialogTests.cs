@@ -84,7 +84,7 @@ public class EditDialogTests
         Assert.Equal(1600, Transform.TransformCharacter(f.Characters[0], t).Width);
         t.WidthFactor = 1.5;
         Assert.Equal(2400, Transform.TransformCharacter(f.Characters[0], t).Width);
-        Assert.Equal(3000, Transform.TransformFont(f, t).Width);
+        Assert.Equal(2400, Transform.TransformFont(f, t).Width);
         Assert.Equal(1, new Transform(0, 0).WidthFactor);
     }
 

@@ -1,5 +1,7 @@
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using Xunit;
 using FontFactory;
 
@@ -58,6 +60,54 @@ public class FntFormatTests
         Assert.Equal(2, again.Characters[0].Strokes.Length);
     }
 
+    static IEnumerable<Control> All(Control parent) =>
+        parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
+
+    /// <summary>
+    /// Runs File > Save As, choosing the filter and typing the path in its dialog.
+    /// </summary>
+    static void SaveAs(string path, string filter)
+    {
+        Timer timer = new Timer();
+        timer.Interval = 200;
+        timer.Tick += delegate
+        {
+            foreach (Form form in Application.OpenForms)
+            {
+                if (form.Modal)
+                {
+                    timer.Stop();
+                    List<Control> controls = All(form).ToList();
+                    controls.OfType<ComboBox>().Single(c => c.Items.Contains(filter)).SelectedItem = filter;
+                    controls.OfType<ComboBox>().Single(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+                    controls.OfType<Button>().Single(b => b.Text == "Save").PerformClick();
+                    return;
+                }
+            }
+        };
+        timer.Start();
+        FileOperations.FileSaveAs();
+        timer.Stop();
+    }
+
+    [Fact]
+    public void UpperCaseExtensionsOpenAndSaveAndAnyOtherNameTakesTheChosenFilter()
+    {
+        FontFactory.FontFactory ff = TestFont.Main;
+        FileOperations.FileClose();
+        string upper = TestFont.Write(TestFont.Sample, ".FNT");
+        FileOperations.FileOpen(upper);
+        Assert.Equal(4, ff.theFont.Characters.Length);
+
+        string sfd = Path.ChangeExtension(upper, ".SFD");
+        SaveAs(sfd, "NX font binary file (*.fnx)");
+        Assert.StartsWith("SplineFontDB", File.ReadAllText(sfd));
+        string other = Path.ChangeExtension(upper, ".abc");
+        SaveAs(other, "NX font source file (*.fnt)");
+        Assert.Equal(other + ".fnt", ff.theSavePath);
+        Assert.Equal(4, NXFont.BuildNXFont(ff.theSavePath).Characters.Length);
+    }
+
     [Fact]
     public void CorruptedFilesAreRefusedAndLeaveNoFontOpen()
     {
@@ -105,6 +155,9 @@ public class FntFormatTests
         FileOperations.SaveAsSfd(sfd, ff.theFont);
         string[] sfdLines = File.ReadAllLines(sfd);
         Assert.Equal(4, sfdLines.Count(l => l.StartsWith("StartChar: uni")));
+        Assert.Equal(4, sfdLines.Count(l => l == "SplineSet"));
+        // An empty slot gives no glyph.
+        Assert.Equal("", NXCharacter.GetSfdString(null, ff.theFont) + NXCharacter.GetType3String(null, ff.theFont));
         // AdobeStandard has 256 slots, and each character's encoding index needs its slot.
         Assert.Contains("Encoding: AdobeStandard", sfdLines);
         int slots = int.Parse(sfdLines.Single(l => l.StartsWith("BeginChars: ")).Split(' ')[1]);

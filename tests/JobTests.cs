@@ -103,9 +103,20 @@ public class JobTests
         Assert.Equal(6500, strokes[1].endY);
         TestFont.Find<Button>(dialog, "insertButton").PerformClick();
         Assert.Equal(6, ff.theFont.Characters[0].Strokes.Length);
+        // The last stroke has no copy from entry to reset to; a nudge stops at the box's limit.
+        TestFont.Find<NumericUpDown>(dialog, "strokeIndexUpDown").Value = 5;
+        TestFont.Find<Button>(dialog, "ResetButton").PerformClick();
+        TestFont.Find<NumericUpDown>(dialog, "strokeXUpDown").Value = 19990;
+        TestFont.Find<Button>(dialog, "RightButton").PerformClick();
+        Assert.Equal(20000, ff.theFont.Characters[0].Strokes[5].endX);
         TestFont.Find<Button>(dialog, "deleteButton").PerformClick();
         Assert.Equal(5, ff.theFont.Characters[0].Strokes.Length);
+        // Cancel with a stroke selected that the character had not on entry.
+        TestFont.Find<NumericUpDown>(dialog, "strokeIndexUpDown").Value = 4;
+        TestFont.Find<Button>(dialog, "insertButton").PerformClick();
+        TestFont.Find<NumericUpDown>(dialog, "strokeIndexUpDown").Value = 5;
         TestFont.Find<Button>(dialog, "cancelButton").PerformClick();
+        ff.bigPane.DrawToBitmap(new Bitmap(ff.bigPane.Width, ff.bigPane.Height), ff.bigPane.ClientRectangle);
         Assert.Equal(7000, ff.theFont.Characters[0].Strokes[1].endY);
         Assert.Equal(UIState.OpenButNotEditing, UIControl.UIState);
     }
@@ -172,6 +183,13 @@ public class JobTests
         TestFont.Find<NumericUpDown>(thicken, "thickenUpDown").Value = 0;
         Assert.Equal(528, ff.theFont.Characters[1].Strokes[1].endX);
         TestFont.Find<Button>(thicken, "cancelButton").PerformClick();
+        // The window's close box cancels too.
+        thicken = new ThickenDialog();
+        thicken.Show();
+        TestFont.Find<NumericUpDown>(thicken, "thickenUpDown").Value = 50;
+        thicken.Close();
+        Assert.Equal(1056, ff.theFont.Characters[0].Strokes[1].endX);
+        Assert.False(ff.thickenCheckBox.Checked);
 
         TestFont.Item(ff.specialMenu, "Reduce Strokes").PerformClick();
         Assert.Equal(new[] { 5, 2, 5, 5 }, ff.theFont.Characters.Select(c => c.Strokes.Length));
@@ -201,7 +219,7 @@ public class JobTests
     }
 
     [Fact]
-    public void FileCloseForgetsFillAndThickening()
+    public void FileCloseForgetsFillThickeningAndTheSelection()
     {
         FontFactory.FontFactory ff = TestFont.Open();
         FillDialog fill = new FillDialog();
@@ -212,9 +230,11 @@ public class JobTests
         thicken.Show();
         TestFont.Find<NumericUpDown>(thicken, "thickenUpDown").Value = 30;
         TestFont.Find<Button>(thicken, "OKButton").PerformClick();
+        ff.Selection.Add(4);
 
         TestFont.Open();
         Assert.False(ff.fillCheckBox.Checked || ff.thickenCheckBox.Checked);
+        Assert.Equal(0, ff.Selection.Count);
         fill = new FillDialog();
         fill.Show();
         TestFont.Find<Button>(fill, "cancelButton").PerformClick();
@@ -241,6 +261,7 @@ public class JobTests
         Assert.Equal("Characters with many strokes", TestFont.Caption(() => TestFont.Item(ff.infoMenu, "Large Characters").PerformClick()));
         Assert.Equal("Characters with no strokes", TestFont.Caption(() => TestFont.Item(ff.infoMenu, "Empty Characters").PerformClick()));
         Assert.Equal("Duplicated Characters", TestFont.Caption(() => TestFont.Item(ff.infoMenu, "Duplicate Characters").PerformClick()));
+        Assert.Equal(65, ff.theFont.Characters[0].Unicode);
         Assert.Equal("Missing ASCII Characters", TestFont.Caption(() => TestFont.Item(ff.infoMenu, "Missing Characters").PerformClick()));
     }
 

@@ -60,8 +60,6 @@ namespace FontFactory
 			transform.MoveY = (double)moveYUpDown.Value;
 			transform.WidthFactor = (double)widthFactorUpDown.Value / 100;
 
-			// TransformCharacter reads the descent of the main form's font.
-			ff.theFont = font;
 			ff.theFont = Transform.TransformFont(font, transform);
 			ff.RedrawAll();
 		}

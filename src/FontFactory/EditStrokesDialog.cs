@@ -672,9 +672,11 @@ namespace FontFactory
         private void ResetButton_Click(object sender, EventArgs e)
         {
             // Only the end points are restored, not the type. Strokes are matched by position with
-            // the copy taken on entry.
+            // the copy taken on entry; a position past its end, from an inserted stroke, is skipped.
             foreach (int strokeIndex in mff.Selection.StrokeIndices)
             {
+                if (strokeIndex >= enterChar.Strokes.Length)
+                    continue;
                 currentChar.Strokes[strokeIndex].endX = enterChar.Strokes[strokeIndex].endX;
                 currentChar.Strokes[strokeIndex].endY = enterChar.Strokes[strokeIndex].endY;
             }
@@ -698,8 +700,9 @@ namespace FontFactory
         {
             int charIndex = mff.CharacterIndex;
 
-            // Restore the character.
+            // Restore the character, and drop the selection, which may name strokes it lacks.
             mff.theFont.Characters[charIndex] = enterChar;
+            mff.Selection.Clear();
             Close();
         }
 
@@ -811,10 +814,10 @@ namespace FontFactory
             {
                 // With one stroke selected, the move goes through the controls so that their
                 // displayed values stay in sync. Their ValueChanged handlers write the stroke and
-                // repaint.
+                // repaint. The values are clamped to the control ranges, as below.
                 int n = this.mff.Selection.StrokeIndices[0];
-                this.strokeXUpDown.Value = this.currentChar.Strokes[n].endX + xDistance;
-                this.strokeYUpDown.Value = this.currentChar.Strokes[n].endY + yDistance;
+                this.strokeXUpDown.Value = Math.Min(Math.Max(this.currentChar.Strokes[n].endX + xDistance, xMin), xMax);
+                this.strokeYUpDown.Value = Math.Min(Math.Max(this.currentChar.Strokes[n].endY + yDistance, yMin), yMax);
                 return;
             }
             foreach (int selectedIndex in this.mff.Selection.StrokeIndices)

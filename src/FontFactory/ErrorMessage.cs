@@ -20,8 +20,7 @@ namespace FontFactory
 
         public static void Show(string caption, ErrorMessage.ErrorCode code)
         {
-            // The message stays empty for any code that has no branch below, and the dialog is
-            // then shown with a blank body.
+            // Each code has a branch below that sets the message.
             string message = "";
             string message0;
             string message8;
@@ -39,6 +38,14 @@ namespace FontFactory
                 message6 = "Maybe the problem arose because your UGII_ROOT_DIR\n";
                 message5 = "environment variable is not set correctly.\n";
                 message = message0 + message8 + message7 + message6 + message5;
+            }
+
+            if (code == ErrorMessage.ErrorCode.UgfontcFailed)
+            {
+                message0 = "Sorry. Conversion using ugfontc failed.\n";
+                message8 = "ugfontc ran, but did not write the converted file.\n";
+                message7 = "Saving in other formats will probably work OK.\n";
+                message = message0 + message8 + message7;
             }
 
             if (code == ErrorMessage.ErrorCode.CharacterTooLarge)

@@ -28,8 +28,8 @@ namespace FontFactory
                 return;
 
 
-            // Figure out the file type of the selected file
-            string extension = Path.GetExtension(pathName);
+            // Figure out the file type of the selected file, whatever the case of its extension
+            string extension = Path.GetExtension(pathName).ToLowerInvariant();
 
             // Read the file, then build and display the font.          
             if (extension == ".fnt")
@@ -40,8 +40,8 @@ namespace FontFactory
                 // A .fnt file is parsed directly; only .fnx needs the external converter.
                 mainForm.theFont = NXFont.BuildNXFont(pathName);
             }
-            // Any extension other than .fnt or .fnx leaves theFont as it was, and the UI setup
-            // below still runs against that font.
+            // Any extension other than .fnt or .fnx loads no font; Open is offered only while no
+            // font is open, so the font is then closed below.
             if (extension == ".fnx")
             {
                 // Make a temp copy of this .fxn file.
@@ -52,8 +52,8 @@ namespace FontFactory
                 string tempFnxPathName = CreateTempFnxFile();
                 File.Copy(pathName, tempFnxPathName, true);
 
-                // Stays empty if conversion throws; the catch returns before the deletes below, so
-                // both temp files are left behind on failure.
+                // Stays empty if conversion throws; the catch deletes the temp files that exist
+                // before it returns.
                 string tempFntPathName = "";
                 // Any exception from starting ugfontc or from parsing its output is reported as a
                 // missing ugfontc.
@@ -70,6 +70,10 @@ namespace FontFactory
                     // Can't convert. Maybe ugfontc is missing?
                     ErrorMessage.ErrorCode error = ErrorMessage.ErrorCode.UgfontcNotFound;
                     ErrorMessage.Show("Unable to Open File", error);
+                    File.SetAttributes(tempFnxPathName, FileAttributes.Normal);
+                    File.Delete(tempFnxPathName);
+                    if (tempFntPathName != "")
+                        File.Delete(tempFntPathName);
                     return;
                 }
 
@@ -117,7 +121,7 @@ namespace FontFactory
 
             // Work out what kind of file the save path is.
             string savePathName = mainForm.theSavePath;
-            string extension = Path.GetExtension(savePathName);
+            string extension = Path.GetExtension(savePathName).ToLowerInvariant();
 
             if (extension == ".fnt")
                 SaveAsFnt(savePathName, mainForm.theFont);
@@ -164,19 +168,25 @@ namespace FontFactory
             if (savePathName == null)
                 return;
 
+            // A name whose extension, in either case, is none of the five gets the chosen filter's,
+            // so the font is always written.
+            string[] extensions = { ".fnx", ".fnt", ".txt", ".pt3", ".sfd" };
+            if (Array.IndexOf(extensions, Path.GetExtension(savePathName).ToLowerInvariant()) < 0)
+                savePathName += extensions[Math.Max(fd.FilterIndex, 1) - 1];
+
             // Save the font with the requested path name.
             // Change the font's file name.
             mainForm.Text = "FontFactory -- " + savePathName;
             mainForm.theSavePath = savePathName;
 
             // Work out what kind of file to save.
-            string extension = Path.GetExtension(savePathName);
+            string extension = Path.GetExtension(savePathName).ToLowerInvariant();
 
             // Save the file as .fnt, .fnx, .txt, .pt3 or .sfd.
             if (extension == ".fnt")
                 SaveAsFnt(savePathName, mainForm.theFont);
-            // Separate ifs rather than else-if; the extensions are distinct, so at most one branch
-            // runs. An unknown extension writes nothing but still changes the save path.
+            // Separate ifs rather than else-if; the extensions are distinct, so exactly one branch
+            // runs.
             if (extension == ".fnx")
                 SaveAsFnx(savePathName, mainForm.theFont);
             if (extension == ".txt")
@@ -195,7 +205,8 @@ namespace FontFactory
         {
             FontFactory mainForm = MainProgram.myFontFactory;
 
-            // Forget the font, its save path and its fill and thickening.
+            // Forget the font, its save path, the stroke selection and its fill and thickening.
+            mainForm.Selection.Clear();
             mainForm.theSavePath = null;
             mainForm.theFont = null;
             mainForm.baseFont = null;
@@ -321,8 +332,8 @@ namespace FontFactory
         }
 
         /// <summary>
-        /// Runs "ugfontc -c" from the ugfonts folder and assumes the output is the same path with
-        /// .fnx.
+        /// Runs "ugfontc -c" from the ugfonts folder and gives the output, the same path with .fnx,
+        /// or null when the converter fails or writes no .fnx.
         /// </summary>
         static public string ConvertFntToFnx(string fntPathName)
         {           
@@ -341,9 +352,16 @@ namespace FontFactory
             // Start a hidden ugfontc process and wait until complete.
             Process p = Process.Start(startInfo);
             p.WaitForExit();
+            int exitCode = p.ExitCode;
             p.Close();
 
             string savePathName = Path.ChangeExtension(fntPathName, ".fnx");
+            if (exitCode != 0 || !File.Exists(savePathName))
+            {
+                // Whatever a failed conversion wrote is not a font.
+                File.Delete(savePathName);
+                return null;
+            }
             return savePathName;
         }
 
@@ -495,6 +513,9 @@ namespace FontFactory
                 // If this throws, tempFnxPathName stays null and the save stops after the temp
                 // .fnt is deleted.
                 tempFnxPathName = ConvertFntToFnx(tempFntPathName);
+                // ugfontc ran but failed.
+                if (tempFnxPathName == null)
+                    ErrorMessage.Show("Unable to Save File", ErrorMessage.ErrorCode.UgfontcFailed);
             }
             catch
             {

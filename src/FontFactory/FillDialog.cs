@@ -81,6 +81,7 @@ namespace FontFactory
 			MainProgram.myFontFactory.IsFilled = fillCheckBox.Checked;
 			// Settings are stored only here, so closing any other way leaves them unchanged.
 			MainProgram.myFontFactory.Pitch = fillPitchUpDown.Value;
+			this.DialogResult = DialogResult.OK;
 			this.Close();
 		}
 
@@ -123,6 +124,12 @@ namespace FontFactory
 
 		private void FillDialog_FormClosed (object sender, System.Windows.Forms.FormClosedEventArgs e)
 		{
+			// The window box cancels, as the Cancel button does.
+			if (this.DialogResult == DialogResult.None)
+			{
+				this.DialogResult = DialogResult.Cancel;
+				cancelButton_Click(sender, e);
+			}
 			UIControl.UIState = UIState.OpenButNotEditing;		
 		}
 

@@ -82,11 +82,11 @@ class Info
 
 	public static void DuplicateCharacters()
 	{
-	NXCharacter[] list = MainProgram.myFontFactory.theFont.Characters;
+	NXCharacter[] chars = MainProgram.myFontFactory.theFont.Characters;
+	NXCharacter[] list = (NXCharacter[])chars.Clone();
 
 	CharacterUnicodeSort comparer = new CharacterUnicodeSort();
-	// Sorts the font's own character array in place, so character indices change after this
-	// report.
+	// Sorts a copy, so the font keeps its order and each row gives the character's number in it.
 	Array.Sort(list, comparer.Compare);
 
 	string s2;
@@ -102,13 +102,14 @@ class Info
 		// is reported once at its second entry. At most 20 rows are listed.
 		if (limit<20 && list[i].Unicode == list[i+1].Unicode)
 			{
+			int number = Array.IndexOf(chars, list[i]) + 1;
 			s2 = "  ";
 			// Pads the 1-based index to line up the glyph column. 100 overrides 99, so indices
 			// below 100 get three spaces and larger ones get two.
-			if (i+1 < 10) s2 = "    ";
-			if (i+1 < 100) s2 = "   ";
+			if (number < 10) s2 = "    ";
+			if (number < 100) s2 = "   ";
 			sb.Append(s2);
-			sb.Append(i+1);
+			sb.Append(number);
 			sb.Append("  \t");
 			sb.Append(list[i].fntCharString);
 			sb.Append("\n");
@@ -294,12 +295,13 @@ class Clipboard
 						// SetClipboardData returns the handle it stored; any other value,
 						// including zero, counts as failure.
 						success = hRes.Equals(hEMFClipboard);
-						CloseClipboard();
 						}
+					CloseClipboard();
 					}
+				// The clipboard owns the copy only when it stored it.
+				if (!success)
+					DeleteEnhMetaFile(hEMFClipboard);
 				}
-			// Runs even when the clipboard could not be opened; the copy made by CopyEnhMetaFile
-			// is not deleted on those paths.
 			DeleteEnhMetaFile(hEMF);
 			}
 		return success;
@@ -345,6 +347,7 @@ class Clipboard
 		// Copy the metafile to the clipboard
 
 		CopyMetafile(ff.Handle, tmp);
+		tmp.Dispose();
 		}
 	
 	/// <summary>
@@ -383,6 +386,7 @@ class Clipboard
 		// Copy the metafile to the clipboard
 
 		CopyMetafile(ff.Handle, tmp);
+		tmp.Dispose();
 		}
 	
 	// Paste the metafile clipboard, if one exists
@@ -402,9 +406,8 @@ class Clipboard
 				IntPtr hEMF = GetClipboardData(CF_ENHMETAFILE);
 				if (!hEMF.Equals(new IntPtr(0)))
 					{
-					// Passing true makes the Metafile delete the handle when disposed, although
-					// GetClipboardData hands back a handle the clipboard still owns.
-					ret = new Metafile(hEMF, true);
+					// The clipboard still owns the handle, so the Metafile must not delete it.
+					ret = new Metafile(hEMF, false);
 					}
 				}
 			CloseClipboard();		

@@ -751,7 +751,7 @@ namespace FontFactory
 			if (filesArray == null || filesArray.Length == 0)
 				return;
 			string first = filesArray[0];
-			string extension = Path.GetExtension(first);
+			string extension = Path.GetExtension(first).ToLowerInvariant();
 			if ((extension == ".fnt") || (extension == ".fnx"))
 				e.Effect = DragDropEffects.Copy;
 		}
@@ -766,7 +766,7 @@ namespace FontFactory
 			if (filesArray == null || filesArray.Length == 0)
 				return;
 			string first = filesArray[0];
-			string extension = Path.GetExtension(first);
+			string extension = Path.GetExtension(first).ToLowerInvariant();
 			if ((extension == ".fnt") || (extension == ".fnx"))
 				FileOperations.FileOpen(first);
 		}

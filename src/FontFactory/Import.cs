@@ -220,6 +220,8 @@ namespace FontFactory
 
 			OpenTypeFont.PathString[] flattenPathStrings ;
 			flattenPathStrings = OpenTypeFont.GetPathStrings( clonedPath );
+			clonedPath.Dispose();
+			identity.Dispose();
 
 			List<Stroke> strokeList = new List<Stroke>();
 			PointF stringEndpoint = new PointF() ;

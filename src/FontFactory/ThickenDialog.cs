@@ -58,6 +58,7 @@ namespace FontFactory
 		    // The font is already in place from the preview; only the thickness is stored again.
 		    double newThickness = (double)(thickenUpDown.Value);
 			ff.Thickness = newThickness;
+			DialogResult = DialogResult.OK;
 			Close ();
 		} // end OKButton_Click
 
@@ -77,6 +78,7 @@ namespace FontFactory
 				ff.thickenCheckBox.Enabled = false;
 			} // end NewValue = 0
 			ff.bigPane.Invalidate ();
+			ff.samplePane.Invalidate ();
 			Close ();
 		} // end cancelButton_Click
 
@@ -86,10 +88,14 @@ namespace FontFactory
 
 		/// <summary>
 		/// Runs on every close path (OK, Cancel or the window box) and hands the UI back to the
-		/// non-editing state.
+		/// non-editing state. The window box cancels, as the Cancel button does.
 		/// </summary>
 		private void ThickenDialog_FormClosed(object sender, System.Windows.Forms.FormClosedEventArgs e)
-		{	UIControl.UIState = UIState.OpenButNotEditing;
+		{	if (DialogResult == DialogResult.None)
+			{	DialogResult = DialogResult.Cancel;
+				cancelButton_Click (sender, e);
+			}
+			UIControl.UIState = UIState.OpenButNotEditing;
 		} // end ThickenDialog_FormClosed
 
 		/// <summary>

@@ -80,7 +80,7 @@ HANDLE CopyEnhMetaFile(HANDLE hEmf, const char *fileName)
 
 /*
  * Under Mono the handle that FontFactory deletes still belongs to the managed Metafile it came
- * from, which frees it when collected; freeing it here as well would free it twice.
+ * from, which frees it when disposed; freeing it here as well would free it twice.
  */
 BOOL DeleteEnhMetaFile(HANDLE hEmf)
 {
