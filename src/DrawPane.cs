@@ -244,12 +244,12 @@ class DrawPane
 
     static private void DrawGrid(Graphics g, NXFont font, int characterIndex)
     {
-        // Metrics come from the main form's font, not the font argument; WidthType 1 means one
-        // shared width for all characters.
+        // Metrics come from the main form's font, not the font argument; a fixed-width font has
+        // one shared width for all characters.
         int descent = MainProgram.myFontFactory.theFont.Descent;
         int totalHeight = MainProgram.myFontFactory.theFont.TotalHeight;
         int width = MainProgram.myFontFactory.theFont.Width;
-        if (font.WidthType != 1)
+        if (font.WidthType != (int)WidthType.Fixed)
             width = font.Characters[characterIndex].Width;
 
         // Draws a box around the character cell in light gray.
@@ -336,11 +336,11 @@ class DrawPane
     static private Double[] FontToPaneTransform()
     {
         // Maps font coordinates to pane coordinates.
-        double lineHeight = (double)(MainProgram.myFontFactory.theFont.TotalHeight);
+        double lineHeight = MainProgram.myFontFactory.theFont.TotalHeight;
 
         // Only the height sets the scale, so x uses the same scale with a left margin equal to the
         // top margin.
-        int paneZoom = MainProgram.myFontFactory.bigPane.Height;
+        int paneHeight = MainProgram.myFontFactory.bigPane.Height;
 
         // Fraction of pane height to leave at the bottom (descent).
         double bottomFraction = 0.055;
@@ -354,18 +354,18 @@ class DrawPane
             baseLineFraction = 0.05;
 
         // Calculate the actual scale factor.
-        double basePixels = paneZoom * bottomFraction;
-        double topPixels = paneZoom * topFraction;
-        double baseLinePixels = paneZoom * baseLineFraction;
+        double basePixels = paneHeight * bottomFraction;
+        double topPixels = paneHeight * topFraction;
+        double baseLinePixels = paneHeight * baseLineFraction;
 
-        double scale = (paneZoom - baseLinePixels - basePixels) / (lineHeight);
+        double scale = (paneHeight - baseLinePixels - basePixels) / (lineHeight);
 
       
         // Return the transform.
         double[] transform = new double[3];
         transform[0] = scale;
         transform[1] = topPixels;
-        transform[2] = paneZoom - basePixels;
+        transform[2] = paneHeight - basePixels;
         return transform;
     }
 
@@ -378,8 +378,8 @@ class DrawPane
 
     static public Point MapFontToPane(Point fontPoint)
     {
-        double Xfont = (double)(fontPoint.X);
-        double Yfont = (double)(fontPoint.Y);
+        double Xfont = fontPoint.X;
+        double Yfont = fontPoint.Y;
         Double[] Trans = FontToPaneTransform();
         double scale = Trans[0];
         double XpaneOrigin = Trans[1];
@@ -392,8 +392,8 @@ class DrawPane
     
     static public PointF MapFontToPaneF(Point fontPoint)
     {
-        double Xfont = (double)(fontPoint.X);
-        double Yfont = (double)(fontPoint.Y);
+        double Xfont = fontPoint.X;
+        double Yfont = fontPoint.Y;
         Double[] Trans = FontToPaneTransform();
         double scale = Trans[0];
         double XpaneOrigin = Trans[1];
@@ -406,8 +406,8 @@ class DrawPane
     
     static public Point MapPaneToFont(Point panePoint)
     {
-        double paneX = (double)(panePoint.X);
-        double paneY = (double)(panePoint.Y);
+        double paneX = panePoint.X;
+        double paneY = panePoint.Y;
         Double[] Trans = FontToPaneTransform();
         double scale = Trans[0];
         double XpaneOrigin = Trans[1];

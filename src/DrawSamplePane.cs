@@ -19,7 +19,7 @@ class DrawSamplePane
         for (int j = 0; j < sample.Length; j++)
         {
             char c = sample[j];
-            unicode = (int)c;
+            unicode = c;
             sampleChar = NXFont.UnicodeToNXChar(font, unicode);
             if (sampleChar != null)
             {
@@ -45,9 +45,9 @@ class DrawSamplePane
         // Draw the fills
         int nStrokes = c.Strokes.Length;
         Stroke stroke;
-        Stroke.StrokeType fillStroke = Stroke.StrokeType.Draw;
-        Stroke.StrokeRole fillOutline = Stroke.StrokeRole.Outline;
-        Stroke.StrokeRole fillFill = Stroke.StrokeRole.Fill;
+        Stroke.StrokeType draw = Stroke.StrokeType.Draw;
+        Stroke.StrokeRole outline = Stroke.StrokeRole.Outline;
+        Stroke.StrokeRole fill = Stroke.StrokeRole.Fill;
         // Fills are drawn first so the outlines drawn afterward sit on top of them.
         bool fillIsChecked = MainProgram.myFontFactory.fillCheckBox.Checked;
         for (int j = 0; j < nStrokes; j++)
@@ -59,7 +59,7 @@ class DrawSamplePane
             Stroke.StrokeRole role = stroke.Role;
             // Move strokes are never drawn, but they still update lastX/lastY, so the next draw
             // starts from the point moved to.
-            if (type == fillStroke && role == fillFill)
+            if (type == draw && role == fill)
             {
                 if (fillIsChecked)
                 {
@@ -83,7 +83,7 @@ class DrawSamplePane
             Stroke.StrokeType type = stroke.Type;
             Stroke.StrokeRole role = stroke.Role;
             // This second pass restarts at the character's origin, as the fill pass did.
-            if (type == fillStroke && role == fillOutline)
+            if (type == draw && role == outline)
             {
                 DrawFontLine(g, lastX, lastY, currentX, currentY, 
                                 Color.Blue, 0.5f);
@@ -123,11 +123,8 @@ class DrawSamplePane
     //-----------------------------------------------------
     public static void DrawBaseLine(Graphics g, NXFont font)
     {
-        // The line uses the font shown in the main form, not the font argument; y1 and y2 are read
-        // but not drawn.
+        // The line uses the font shown in the main form, not the font argument.
         int y0 = MainProgram.myFontFactory.theFont.Descent;
-        int y1 = MainProgram.myFontFactory.theFont.XHeight;
-        int y2 = MainProgram.myFontFactory.theFont.TotalHeight;
         Color color = Color.LightGray;
         DrawFontLine(g, 0, y0, 1000, y0, color, 1.0f);
     }
@@ -169,18 +166,18 @@ class DrawSamplePane
 
         // Some numbers to compute how to fit the display into the sample pane.
         // These numbers are tuned to match it up with the sample text shadings.
-        double yBottom = 0.16 * (double)paneHeight;
+        double yBottom = 0.16 * paneHeight;
         double xShift = yBottom;
-        double yTop = 0.22 * (double)paneHeight;
+        double yTop = 0.22 * paneHeight;
 
         // scale = (Height of Font to Display) / (Pixel Height on the Pane)
-        double scale = ((double)paneHeight - yTop - yBottom)/fHeight;
+        double scale = (paneHeight - yTop - yBottom)/fHeight;
 
         // Translate and scale the font coordinates 
         // to match the dimensions of the sample pane
         float dx = (float) (xShift + scale * fx);
         // Y is flipped because font Y grows upward and pane Y grows downward.
-        float dy = (float) ((double)paneHeight - yBottom - scale * fy);
+        float dy = (float) (paneHeight - yBottom - scale * fy);
         PointF deviceLoc = new PointF(dx, dy);
 
         // Return the coutput value

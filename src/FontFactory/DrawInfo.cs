@@ -21,12 +21,12 @@ namespace FontFactory
                 FontFactory mfe = MainProgram.myFontFactory;
 
                 // Captions are padded to a common length so the values line up in one column.
-                string s =   "Character Number:     ";
-                string ss =  "CHAR field:           ";
-                string sss = "Unicode (hex):        ";
-                string t =   "Width:                ";
-                string tt = "Side-bearings:        ";
-                string ttt = "Number of strokes:    ";
+                string numberLine = "Character Number:     ";
+                string charFieldLine = "CHAR field:           ";
+                string unicodeLine = "Unicode (hex):        ";
+                string widthLine = "Width:                ";
+                string sideBearingsLine = "Side-bearings:        ";
+                string strokesLine = "Number of strokes:    ";
                 string c = "";
 
                 if(mfe.theFont != null)
@@ -36,39 +36,39 @@ namespace FontFactory
                     // Characters.
                     NXCharacter character = mfe.theFont.Characters[ch];
                     // The number shown is one-based: index 0 is shown as 1.
-                    s = "Character Number:     " + ((System.Int32)(ch+1));
+                    numberLine = "Character Number:     " + (ch+1);
                     c = character.fntCharString;
                     // A Label by default treats '&' as a mnemonic prefix and hides it, so a single
                     // ampersand is doubled to display it.
                     if(c == "&")
                         c = "&&";
-                    ss = "CHAR field:           " + c;
+                    charFieldLine = "CHAR field:           " + c;
                     // Four-digit uppercase hex, so 65 is shown as 0041.
-                    sss = "Unicode (hex):        " + character.Unicode.ToString("X4");
+                    unicodeLine = "Unicode (hex):        " + character.Unicode.ToString("X4");
                     Int32 w = character.Width;
                     // For fixed-width fonts, the font-wide width is shown in place of the
                     // character's own width.
                     if(mfe.theFont.WidthType == (Int32)WidthType.Fixed)
                         w = mfe.theFont.Width;
-                    t = "Width:                " + ((System.Int32)w);
+                    widthLine = "Width:                " + w;
                     Int32 left = character.LeftSideBearing;
                     Int32 right = character.RightSideBearing;
-                    tt = "Side-bearings:        " + left + "," + right;
-                    ttt = "Number of strokes:    " + ((System.Int32)character.Strokes.Length);
+                    sideBearingsLine = "Side-bearings:        " + left + "," + right;
+                    strokesLine = "Number of strokes:    " + character.Strokes.Length;
                 }
 
                 mfe.characterInfo.Text =
-                    s
+                    numberLine
                     + "\n"
-                    + ss
+                    + charFieldLine
                     + "\n"
-                    + sss
+                    + unicodeLine
                     + "\n"
-                    + t
+                    + widthLine
                     + "\n"
-                    + tt
+                    + sideBearingsLine
                     + "\n"
-                    + ttt;
+                    + strokesLine;
             }
 
             /// <summary>
@@ -93,30 +93,30 @@ namespace FontFactory
 
                 if(mfe.theFont != null)
                 {
-                    h = "Height:               " + ((System.Int32)(f.TotalHeight));
+                    h = "Height:               " + f.TotalHeight;
                     String sWidthNum = "----";
                     // Width is shown as "----" unless the font is fixed-width, because only then
                     // does a single font width apply.
                     if(mfe.theFont.WidthType == (Int32)WidthType.Fixed)
                         sWidthNum = mfe.theFont.Width.ToString();
                     w = "Width:                " + sWidthNum;
-                    d = "Descent:              " + ((System.Int32)(f.Descent));
-                    x = "X-height:             " + ((System.Int32)(f.XHeight));
+                    d = "Descent:              " + f.Descent;
+                    x = "X-height:             " + f.XHeight;
                     String shiftStr = f.Shift1 + ", " + f.Shift2 + ", " + f.Shift3;
                     shifts = "Shifts:               " + shiftStr;
                     ls = "Line Spacing:         " + ((System.Int32)(f.LineSpacing));
                     cs = "Character Spacing:    " + ((System.Int32)(f.CharSpacing));
                     gs = "Grid Size:            " + ((System.Int32)(f.GridSize));
-                    numChar = "Number of characters: " + ((System.Int32)(f.Characters.Length));
+                    numChar = "Number of characters: " + f.Characters.Length;
                     // A width type matching none of the three known values leaves the line as a
                     // bare caption.
                     Int32 i = f.WidthType;
                     if(i == (Int32)WidthType.Fixed)
-                        wt = "Width Type:           " + ((System.Int32)i) + " (Fixed)";
+                        wt = "Width Type:           " + i + " (Fixed)";
                     if(i == (Int32)WidthType.Variable)
-                        wt = "Width Type:           " + ((System.Int32)i) + " (Variable)";
+                        wt = "Width Type:           " + i + " (Variable)";
                     if(i == (Int32)WidthType.Kerned)
-                        wt = "Width Type:           " + ((System.Int32)i) + " (Kerned)";
+                        wt = "Width Type:           " + i + " (Kerned)";
                 }
 
                 mfe.fontInfo.Text =
