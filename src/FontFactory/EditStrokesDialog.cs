@@ -716,8 +716,7 @@ namespace FontFactory
 
         private void applyButton_Click(object sender, EventArgs e)
         {
-            //:n Don't invalidate the gesture cache, because the
-            // character doesn't change. Update the sample pane.
+            // Edits are already in the character, so Apply only repaints both panes.
             mff.bigPane.Invalidate();
             mff.samplePane.Invalidate();
         }
@@ -800,7 +799,6 @@ namespace FontFactory
             int size = stepSizes[stepSizeIndex];
             int xDistance = xSteps * size;
             int yDistance = ySteps * size;
-            int strokeIndex;
             int xValue;
             int yValue;
             int xMin, yMin, xMax, yMax;

@@ -22,73 +22,73 @@ namespace FontFactory
         {
             // Each code has a branch below that sets the message.
             string message = "";
-            string message0;
-            string message8;
-            string message7;
-            string message6;
-            string message5;
-            string message4;
-            string message3;
+            string line1;
+            string line2;
+            string line3;
+            string line4;
+            string line5;
+            string line6;
+            string line7;
 
             if (code == ErrorMessage.ErrorCode.UgfontcNotFound)
             {
-                message0 = "Sorry. Conversion using ugfontc failed.\n";
-                message8 = "This is probably because FontFactory \n";
-                message7 = "could not find either ugfontc or libsyss.dll.\n";
-                message6 = "Maybe the problem arose because your UGII_ROOT_DIR\n";
-                message5 = "environment variable is not set correctly.\n";
-                message = message0 + message8 + message7 + message6 + message5;
+                line1 = "Sorry. Conversion using ugfontc failed.\n";
+                line2 = "This is probably because FontFactory \n";
+                line3 = "could not find either ugfontc or libsyss.dll.\n";
+                line4 = "Maybe the problem arose because your UGII_ROOT_DIR\n";
+                line5 = "environment variable is not set correctly.\n";
+                message = line1 + line2 + line3 + line4 + line5;
             }
 
             if (code == ErrorMessage.ErrorCode.UgfontcFailed)
             {
-                message0 = "Sorry. Conversion using ugfontc failed.\n";
-                message8 = "ugfontc ran, but did not write the converted file.\n";
-                message7 = "Saving in other formats will probably work OK.\n";
-                message = message0 + message8 + message7;
+                line1 = "Sorry. Conversion using ugfontc failed.\n";
+                line2 = "ugfontc ran, but did not write the converted file.\n";
+                line3 = "Saving in other formats will probably work OK.\n";
+                message = line1 + line2 + line3;
             }
 
             if (code == ErrorMessage.ErrorCode.CharacterTooLarge)
             {
-                message0 = "Sorry. A problem arose because some characters in your\n";
+                line1 = "Sorry. A problem arose because some characters in your\n";
                 // The 512-stroke limit belongs to the ugfontc converter, not to this program.
-                message8 = "font have more than 512 strokes, and the ugfontc\n";
-                message7 = "conversion program cannot handle characters this large.\n";
-                message6 = "You can investigate using Info -> Large Characters.\n";
-                message5 = "If your font is filled, try increasing the\n";
-                message4 = "fill spacing to reduce the number of strokes.\n";
-                message3 = "Saving in other formats will probably work OK.\n";
+                line2 = "font have more than 512 strokes, and the ugfontc\n";
+                line3 = "conversion program cannot handle characters this large.\n";
+                line4 = "You can investigate using Info -> Large Characters.\n";
+                line5 = "If your font is filled, try increasing the\n";
+                line6 = "fill spacing to reduce the number of strokes.\n";
+                line7 = "Saving in other formats will probably work OK.\n";
                 message =
-                    message0 + message8 + message7 + message6 +
-                    message5 + message4 + message3;
+                    line1 + line2 + line3 + line4 +
+                    line5 + line6 + line7;
             }
 
             if (code == ErrorMessage.ErrorCode.CharacterWrongPlace)
             {
-                message0 = "The font file is corrupted.\n";
-                message8 = "The first character should begin at the  \n";
-                message7 = "eleventh location in the file.\n";
-                message6 = "Try creating a FNT file by running ugfontc,\n";
-                message5 = "and then check it using a text editor.\n";
-                message = message0 + message8 + message7 + message6 + message5;
+                line1 = "The font file is corrupted.\n";
+                line2 = "The first character should begin at the  \n";
+                line3 = "eleventh location in the file.\n";
+                line4 = "Try creating a FNT file by running ugfontc,\n";
+                line5 = "and then check it using a text editor.\n";
+                message = line1 + line2 + line3 + line4 + line5;
             }
 
             if (code == ErrorMessage.ErrorCode.NoDollarAtEnd)
             {
-                message0 = "The font file is corrupted.\n";
-                message8 = "The last two characters in the file should\n";
-                message7 = "be a dollar sign followed by a comma.\n";
-                message6 = "Try creating a FNT file by running ugfontc,\n";
-                message5 = "and then check it using a text editor.\n";
-                message = message0 + message8 + message7 + message6 + message5;
+                line1 = "The font file is corrupted.\n";
+                line2 = "The last two characters in the file should\n";
+                line3 = "be a dollar sign followed by a comma.\n";
+                line4 = "Try creating a FNT file by running ugfontc,\n";
+                line5 = "and then check it using a text editor.\n";
+                message = line1 + line2 + line3 + line4 + line5;
             }
 
             if (code == ErrorMessage.ErrorCode.FileIsReadOnly)
             {
-                message0 = "Can not save file.\n";
-                message8 = "The file may be read-only.\n";
-                message7 = "Try using the Save As function, instead.\n";
-                message = message0 + message8 + message7;
+                line1 = "Can not save file.\n";
+                line2 = "The file may be read-only.\n";
+                line3 = "Try using the Save As function, instead.\n";
+                message = line1 + line2 + line3;
             }
 
 

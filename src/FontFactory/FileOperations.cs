@@ -496,8 +496,8 @@ namespace FontFactory
             int maxStrokes = Info.MaxStrokes();
             if (maxStrokes > 511)
             {
-                ErrorMessage.ErrorCode eec = ErrorMessage.ErrorCode.CharacterTooLarge;
-                ErrorMessage.Show("Unable To Save File", eec);
+                ErrorMessage.ErrorCode error = ErrorMessage.ErrorCode.CharacterTooLarge;
+                ErrorMessage.Show("Unable To Save File", error);
                 return;
             }
 
@@ -520,8 +520,8 @@ namespace FontFactory
             catch
             {
                 // Can't convert. Maybe ugfontc is missing?
-                ErrorMessage.ErrorCode eec = ErrorMessage.ErrorCode.UgfontcNotFound;
-                ErrorMessage.Show("Unable to Save File", eec);
+                ErrorMessage.ErrorCode error = ErrorMessage.ErrorCode.UgfontcNotFound;
+                ErrorMessage.Show("Unable to Save File", error);
             }
             
             // Don't need the temp .fnt file anymore.
@@ -545,8 +545,8 @@ namespace FontFactory
             // deleted.
             if (readOnly)
             {
-                ErrorMessage.ErrorCode eec = ErrorMessage.ErrorCode.FileIsReadOnly;
-                ErrorMessage.Show("Unable to Save File", eec);
+                ErrorMessage.ErrorCode error = ErrorMessage.ErrorCode.FileIsReadOnly;
+                ErrorMessage.Show("Unable to Save File", error);
                 // non-exeception
             }
             else

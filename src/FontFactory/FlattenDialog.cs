@@ -21,7 +21,7 @@ namespace FontFactory
 		private System.Windows.Forms.Button applyButton;
 		private System.Windows.Forms.Button cancelButton;
 		private System.Windows.Forms.NumericUpDown flatnessUpDown;
-		private System.Windows.Forms.Label SlantLabel;
+		private System.Windows.Forms.Label chordHeightLabel;
 
         protected override void Dispose(bool disposing)
         {
@@ -38,7 +38,7 @@ namespace FontFactory
             this.applyButton = new System.Windows.Forms.Button();
             this.cancelButton = new System.Windows.Forms.Button();
             this.flatnessUpDown = new System.Windows.Forms.NumericUpDown();
-            this.SlantLabel = new System.Windows.Forms.Label();
+            this.chordHeightLabel = new System.Windows.Forms.Label();
             ((System.ComponentModel.ISupportInitialize)(this.flatnessUpDown)).BeginInit();
             this.SuspendLayout();
             // 
@@ -101,14 +101,14 @@ namespace FontFactory
             65536});
             this.flatnessUpDown.ValueChanged += new System.EventHandler(this.flatnessUpDown_ValueChanged);
             // 
-            // SlantLabel
+            // chordHeightLabel
             // 
-            this.SlantLabel.AutoSize = true;
-            this.SlantLabel.Location = new System.Drawing.Point(11, 14);
-            this.SlantLabel.Name = "SlantLabel";
-            this.SlantLabel.Size = new System.Drawing.Size(165, 13);
-            this.SlantLabel.TabIndex = 10;
-            this.SlantLabel.Text = "Chord height (between 0.5 and 5)";
+            this.chordHeightLabel.AutoSize = true;
+            this.chordHeightLabel.Location = new System.Drawing.Point(11, 14);
+            this.chordHeightLabel.Name = "chordHeightLabel";
+            this.chordHeightLabel.Size = new System.Drawing.Size(165, 13);
+            this.chordHeightLabel.TabIndex = 10;
+            this.chordHeightLabel.Text = "Chord height (between 0.5 and 5)";
             // 
             // FlattenDialog
             // 
@@ -119,7 +119,7 @@ namespace FontFactory
             this.Controls.Add(this.applyButton);
             this.Controls.Add(this.cancelButton);
             this.Controls.Add(this.flatnessUpDown);
-            this.Controls.Add(this.SlantLabel);
+            this.Controls.Add(this.chordHeightLabel);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             this.MaximizeBox = false;
             this.MinimizeBox = false;
@@ -141,7 +141,7 @@ namespace FontFactory
 			InitializeComponent();
             // The saved value must lie between 0.5 and 5 or NumericUpDown throws. Any value other
             // than the designer default fires ValueChanged, which rebuilds the strokes.
-            flatnessUpDown.Value = (decimal)MainProgram.myFontFactory.Flatness;
+            flatnessUpDown.Value = MainProgram.myFontFactory.Flatness;
  		}
 
 		private void OKButton_Click (object sender, System.EventArgs e)
@@ -158,8 +158,6 @@ namespace FontFactory
             float newFlatness = (float)flatnessUpDown.Value;
 
             // build new strokes from flatness
-            // subsequent calls to LookupOrMakeStrokes will automatically return the 
-            // correct strokes for this flatness setting
             foreach (NXCharacter thisChar in theFont.Characters)
             {
                 // Characters without an outline path keep their current strokes.
@@ -187,7 +185,7 @@ namespace FontFactory
 		{
 			// Restoring the saved value fires ValueChanged, which rebuilds the strokes at that
 			// flatness. Nothing is rebuilt if the value was unchanged.
-			flatnessUpDown.Value = (decimal)MainProgram.myFontFactory.Flatness;
+			flatnessUpDown.Value = MainProgram.myFontFactory.Flatness;
 			this.Close();
 		}
 

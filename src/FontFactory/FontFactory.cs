@@ -154,8 +154,7 @@ namespace FontFactory
 			if (!PrevButton.Enabled)
 				return base.ProcessDialogKey(keyData);
 
-			Keys movement = keyData;
-			switch (movement)
+			switch (keyData)
 			{
 				case Keys.Left:
 					this.CharacterIndex--;
@@ -594,9 +593,6 @@ namespace FontFactory
 				if ((DeltaX * DeltaX) + (DeltaY * DeltaY) < 5000)
 				{
 					pointFont = CursorPoint;
-					Point pointPane;
-					pointPane = DrawPane.MapFontToPane(CursorPoint);
-					Point PointFontToScreen = bigPane.PointToScreen(pointPane);
 					this.Cursor = System.Windows.Forms.Cursors.Cross;
 				}
 

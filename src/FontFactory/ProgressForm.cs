@@ -11,7 +11,7 @@ namespace FontFactory {
 		/// Index of the character being converted; the caller sets it and it also drives the bar's
 		/// Value.
 		/// </summary>
-		public int k;
+		public int characterNumber;
 		public string fontName;
 		
 		protected override void Dispose(bool disposing) {
@@ -67,14 +67,14 @@ namespace FontFactory {
 			
 			maxString = conversionProgressBar.Maximum.ToString();
 			
-			// The label text is rebuilt on every repaint, so k and fontName must be set before the
-			// form is invalidated.
-			reporter.Text = "Converting " + fontName + ".  Character number " + k + " of " + maxString 
+			// The label text is rebuilt on every repaint, so characterNumber and fontName must be set
+			// before the form is invalidated.
+			reporter.Text = "Converting " + fontName + ".  Character number " + characterNumber + " of " + maxString 
 				+ ".";
 			
-			// Setting Value outside Minimum..Maximum throws ArgumentOutOfRangeException, so k must
-			// stay within the bar's range.
-			conversionProgressBar.Value = k;
+			// Setting Value outside Minimum..Maximum throws ArgumentOutOfRangeException, so characterNumber
+			// must stay within the bar's range.
+			conversionProgressBar.Value = characterNumber;
 		}
 		
 	}

@@ -362,39 +362,39 @@ namespace FontFactory
         {
             // Initialize to defaults, then to the mean side bearings of sample characters
 
-            numericUpDownSmall.Value = (Decimal)150;
-            NXCharacter A = NXFont.UnicodeToNXChar(mff.theFont, (int)"T".ToCharArray()[0]);
-            if (A != null)
+            numericUpDownSmall.Value = 150;
+            NXCharacter T = NXFont.UnicodeToNXChar(mff.theFont, 'T');
+            if (T != null)
             {
-                numericUpDownSmall.Value = (Decimal)GetMeanSideBearing(A);
+                numericUpDownSmall.Value = GetMeanSideBearing(T);
             }
 
-            numericUpDownLowerMedium.Value = (Decimal)600;
-            NXCharacter o = NXFont.UnicodeToNXChar(mff.theFont, (int)"o".ToCharArray()[0]);
+            numericUpDownLowerMedium.Value = 600;
+            NXCharacter o = NXFont.UnicodeToNXChar(mff.theFont, 'o');
             if (o != null)
             {
-                numericUpDownLowerMedium.Value = (Decimal)GetMeanSideBearing(o);
+                numericUpDownLowerMedium.Value = GetMeanSideBearing(o);
             }
 
-            numericUpDownLowerLarge.Value = (Decimal)600;
-            NXCharacter n = NXFont.UnicodeToNXChar(mff.theFont, (int)"n".ToCharArray()[0]);
+            numericUpDownLowerLarge.Value = 600;
+            NXCharacter n = NXFont.UnicodeToNXChar(mff.theFont, 'n');
             if (n != null)
             {
-                numericUpDownLowerLarge.Value = (Decimal)GetMeanSideBearing(n);
+                numericUpDownLowerLarge.Value = GetMeanSideBearing(n);
             }
 
-            numericUpDownUpperMedium.Value = (Decimal)400;
-            NXCharacter O = NXFont.UnicodeToNXChar(mff.theFont, (int)"O".ToCharArray()[0]);
+            numericUpDownUpperMedium.Value = 400;
+            NXCharacter O = NXFont.UnicodeToNXChar(mff.theFont, 'O');
             if (O != null)
             {
-                numericUpDownUpperMedium.Value = (Decimal)GetMeanSideBearing(O);
+                numericUpDownUpperMedium.Value = GetMeanSideBearing(O);
             }
 
-            numericUpDownUpperLarge.Value = (Decimal)700;
-            NXCharacter H = NXFont.UnicodeToNXChar(mff.theFont, (int)"H".ToCharArray()[0]);
+            numericUpDownUpperLarge.Value = 700;
+            NXCharacter H = NXFont.UnicodeToNXChar(mff.theFont, 'H');
             if (H != null)
             {
-                numericUpDownUpperLarge.Value = (Decimal)GetMeanSideBearing(H);
+                numericUpDownUpperLarge.Value = GetMeanSideBearing(H);
             }
 
             // The editing state is set only after all five boxes are filled; FormClosed sets it
@@ -408,8 +408,8 @@ namespace FontFactory
         /// </summary>
         private int GetMeanSideBearing(NXCharacter c)
         {
-            int angle = (c.LeftSideBearing + c.RightSideBearing)/2;
-            return angle;
+            int mean = (c.LeftSideBearing + c.RightSideBearing)/2;
+            return mean;
         }
 
         /// <summary>
