@@ -75,12 +75,11 @@ public class FontMetrics
         // whatever resolution is set.
         float pixelScale = graphics.DpiX / 72;
 
-        // Despite the names, this is pixels per design unit, so the result is in design units. For
-        // example, 12 pt with em 2048 at 96 dpi gives 0.0078 pixels per unit, and 16 pixels then
-        // becomes 2048.
-        float pointsPerPixel = UnitsToPoints * pixelScale;
-        float inchesPerPixel = 1/pointsPerPixel;
-	    float length = pixelWidth * inchesPerPixel;
+        // Pixels per design unit, so the result is in design units. For example, 12 pt with em
+        // 2048 at 96 dpi gives 0.0078 pixels per unit, and 16 pixels then becomes 2048.
+        float pixelsPerUnit = UnitsToPoints * pixelScale;
+        float unitsPerPixel = 1/pixelsPerUnit;
+	    float length = pixelWidth * unitsPerPixel;
 
         foreach (Region r in regions)
             r.Dispose();

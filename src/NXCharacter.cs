@@ -118,7 +118,7 @@ public class NXCharacter
     /// </summary>
     public int[] SideBearings
     {
-        // Example: InkXmin 5, InkXmax 40 and Width 50 give bearings {5, 10}. For a MonoWidth font
+        // Example: InkXmin 5, InkXmax 40 and Width 50 give bearings {5, 10}. For a fixed-width font
         // the font's Width replaces the glyph's own.
         get 
         {
@@ -362,7 +362,7 @@ public class NXCharacter
         c.Unicode = GetUnicodeFromCharString(ts1);
 
         // When the token after the code is LM or LD, the width line was omitted, as GetFntString
-        // does for MonoWidth fonts. Width and both overlap types then stay 0.
+        // does for fixed-width fonts. Width and both overlap types then stay 0.
         tokenIndex++;
 
         // next token will be either LM or other Fnt width parameter
@@ -521,7 +521,7 @@ public class NXCharacter
         // the font now carries individual glyph widths
         MainProgram.myFontFactory.theFont.WidthType = (int)WidthType.Variable;
 
-        // Because the whole font was switched to DynamicWidth, every glyph's own Width now
+        // Because the whole font was switched to variable width, every glyph's own Width now
         // applies, including glyphs never set this way.
         return newChar;
     }
@@ -549,7 +549,7 @@ public class NXCharacter
             // character in this annotation.
             sb.Append("  *Character:  " + ((char)character.Unicode).ToString());
             sb.Append(cr);
-            // This must match ParseCharacter. A MonoWidth font writes no width line, and the
+            // This must match ParseCharacter. A fixed-width font writes no width line, and the
             // reader recognises that by a stroke keyword coming straight after the code.
             if (font.WidthType != (int)WidthType.Fixed)
             {
@@ -728,13 +728,13 @@ public class NXCharacter
             // get the ratio of points-to-pixels for the current font
             double height = font.TotalHeight;
             // Scales the font height to a 1000-unit em. Example: TotalHeight 32 gives 31.25; with
-            // Width 20 and descent 4, w is (20 + 4) * 31.25 = 750, truncated to an integer.
+            // Width 20 and spacing 4, w is (20 + 4) * 31.25 = 750, truncated to an integer.
             double ratio = 1000 / height;
 
-            // compute the depth below baseline
-            double descent = (font.CharSpacing) * (font.TotalHeight - font.Descent);
+            // compute the space between characters
+            double spacing = font.CharSpacing * (font.TotalHeight - font.Descent);
             // find out how long in pixels the glyph character is
-            double rightExtremeX = character.Width + descent;
+            double rightExtremeX = character.Width + spacing;
 
             // convert to font units by how many times the pixel height fits into 1000
             int w = (int)(rightExtremeX * ratio);
@@ -812,10 +812,10 @@ public class NXCharacter
             // advance.
             double ratio = 1000 / height;
 
-            // compute the depth below baseline
-            double descent = (font.CharSpacing) * (font.TotalHeight - font.Descent);
+            // compute the space between characters
+            double spacing = font.CharSpacing * (font.TotalHeight - font.Descent);
             // find out how long in pixels the glyph character is
-            double rightExtremeX = character.Width + descent;
+            double rightExtremeX = character.Width + spacing;
 
             // convert to font units by how many times the pixel height fits into 1000
             int w = (int)(rightExtremeX * ratio);

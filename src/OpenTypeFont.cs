@@ -117,8 +117,8 @@ public class OpenTypeFont
             {
                 // Add an endpoint to close the curve   
                 pointList.Add(p0);
-                // 1 is PointType.Line, so the added closing point becomes a straight segment.
-                typeList.Add(1);
+                // The added closing point becomes a straight segment.
+                typeList.Add(PointType.Line);
             }
             ps.points = pointList.ToArray();
             ps.types = typeList.ToArray();

@@ -195,10 +195,10 @@ public class Transform
 	{
 		font.WidthType = (int)WidthType.Variable ;
 		double pad			= .05;
-		int averageInkWIdth	= NXFont.AverageInkWidth( font );
+		int averageInkWidth	= NXFont.AverageInkWidth( font );
 		// The bearing is 5% of the average ink width, the same for all characters; average ink
 		// 1000 gives 50 on each side.
-		int sideBearing		= (int) (pad * averageInkWIdth);
+		int sideBearing		= (int) (pad * averageInkWidth);
 
 		foreach (NXCharacter ch in font.Characters)
 		{

@@ -32,21 +32,21 @@ namespace FontFactory
 
  		// Create this font
 
-			Font FontOne = new Font( FontFamilyName, System.Convert.ToSingle(300), 
+			Font TrueTypeFont = new Font( FontFamilyName, 300, 
 			                         FontType, GraphicsUnit.Point );
 
 			// Set before conversion because MapPathToNXStroke reads theTrueTypeFont to scale every
 			// point.
-			MyFontFactory.theTrueTypeFont = FontOne;
+			MyFontFactory.theTrueTypeFont = TrueTypeFont;
 
 			int[] codeList	      = FontDialog.characterList;
-			float flatness = 1F * System.Convert.ToSingle( MyFontFactory.Flatness );
+			float flatness = System.Convert.ToSingle( MyFontFactory.Flatness );
 
 			// The 300 here must match the size passed to AddString, since both feed the same
 			// point-to-box scale.
-			NXFont fontTwo = GetNXFontFromWinFont(FontOne, codeList, flatness);
+			NXFont nxFont = GetNXFontFromWinFont(TrueTypeFont, codeList, flatness);
 
-			MyFontFactory.theFont = fontTwo;
+			MyFontFactory.theFont = nxFont;
 			MyFontFactory.theFontFileType = FontFactory.FontFileType.TTF;
 
 			MyFontFactory.theSavePath = FileOperations.GetNxFontFolderPath() + FontFamilyName;
@@ -98,7 +98,7 @@ namespace FontFactory
 			float descent			= fontMetrics.Descent;
 			// Maps descent plus cap height onto the 8191-unit box; for example descent 400 and cap
 			// height 1400 give 8191 / 1800, about 4.55 units per font unit.
-			float heightMultiplier  = (float)( 8191f / ( descent + capHeight ) );
+			float heightMultiplier  = 8191f / ( descent + capHeight );
 
 			PointF    charOrigin = new PointF(0.0F, 0.0F);
 			StringFormat format	 = StringFormat.GenericTypographic;
@@ -147,7 +147,7 @@ namespace FontFactory
 		// Update progress bar
 				if (i % 10 == 0)
 				{
-					progressForm.k = i ;
+					progressForm.characterNumber = i ;
 					progressForm.Invalidate();
 					progressForm.Update();
 				}
@@ -359,7 +359,7 @@ namespace FontFactory
 			PointF[] allpoints = { segment.sp0, segment.spa, segment.spb, segment.sp1 };
 
 			// n steps give n + 1 samples including both ends; with n = 3, t = 0, 1/3, 2/3, 1.
-			double dt = 1.0 / (float)(n);
+			double dt = 1.0 / n;
 
 			for (int i = 0; i <= n; i++)
 			{
