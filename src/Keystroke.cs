@@ -15,7 +15,7 @@ class Keystroke
 		int key = (int)e.KeyCode;
 
 		
-		// KeyValue 65 to 90 are the letter keys. Shift gives the uppercase code and no shift adds
+		// Key codes 65 to 90 are the letter keys. Shift gives the uppercase code and no shift adds
 		// 32, so 'A' (65) becomes 'a' (97).
 		bool upperCase = (key > 64) && (key < 91) && (e.Shift == true);
 		bool lowerCase = (key > 64) && (key < 91) && (e.Shift == false);

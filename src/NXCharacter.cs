@@ -626,37 +626,10 @@ public class NXCharacter
 
         if (character != null)
         {
-            {
-                object item = index + 1;
-                int c;
-                char ch;
-                object item1;
-                object item2;
-                object item3;
-                object item4;
-                object item5;
-                object item6;
-                object item7;
-                object item8;
-                object item9;
-
-                c = character.Unicode;
-                item1 = c;
-                item2 = c.ToString("X4");
-                ch = (char)c;
-                item3 = ch.ToString();
-                item4 = character.fntCharString;
-                item5 = character.Width;
-                item6 = character.LeftSideBearing;
-                item7 = character.RightSideBearing;
-                item8 = character.Strokes.Length;
-                item9 = FontFactory.Unicode.GetName(c);
-
-                object[] s = { item, item1, item2, item3, item4, item5, item6, item7, item8, item9 };
-
-                row = s;
-
-            }
+            int c = character.Unicode;
+            row = new object[] { index + 1, c, c.ToString("X4"), ((char)c).ToString(),
+                character.fntCharString, character.Width, character.LeftSideBearing,
+                character.RightSideBearing, character.Strokes.Length, FontFactory.Unicode.GetName(c) };
         }
         return row;
     }
@@ -674,27 +647,9 @@ public class NXCharacter
 
         if (character != null)
         {
-            object item = index + 1;
-            int c;
-            char ch;
-            object item1;
-            object item2;
-            object item3;
-            object item4;
-            object item5;
-
-            c = character.Unicode;
-            ch = (char)c;
-            item1 = ch.ToString();
-            item2 = character.fntCharString;
-            item3 = character.Width;
-            item4 = character.LeftSideBearing;
-            item5 = character.RightSideBearing;
-
-            object[] s = { item, item1, item2, item3, item4, item5 };
-
-            row = s;
-
+            int c = character.Unicode;
+            row = new object[] { index + 1, ((char)c).ToString(), character.fntCharString,
+                character.Width, character.LeftSideBearing, character.RightSideBearing };
         }
 
         return row;
